@@ -1,0 +1,98 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Turret_Karl : Turret
+{
+    public static List<Objects> BulletList = null;
+    private GameObject FireTarget;
+    private int targetlayer;
+
+    public Turret_Karl()
+    {
+    }
+
+    protected void Awake ()
+    {
+        this.firePerSec = 1.0f;
+
+        this.fireInvervalTime = 1.0f / this.firePerSec;
+    }
+	// Use this for initialization
+	void Start ()
+    {
+        if (BulletList == null)
+        {
+            BulletList = Manager_Instance.Instance.GetList("Karl");
+        }
+
+        if (LayerMask.LayerToName(transform.root.gameObject.layer) == "Ally")
+        {
+            targetlayer = LayerMask.NameToLayer("Enemy");
+        }
+        else
+        {
+            targetlayer = LayerMask.NameToLayer("Ally");
+        }    
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        Collider[] colliders = Physics.OverlapSphere(this.transform.position, this.Range_Max);
+
+        for (int i = 0; i < colliders.Length; i++)
+        {
+            //모탈 설치 되었을때
+            if (this.transform.parent.GetComponent<Soldier_Motal>())
+            {
+                if (!this.transform.parent.GetComponent<Soldier_Motal>().Setup)
+                    return;
+            }
+
+            if (colliders[i].gameObject.layer == targetlayer)
+            {
+                if (colliders[i].gameObject.tag == "Enemy" || colliders[i].gameObject.tag == "Ally")
+                {
+                    FireTarget = colliders[i].gameObject;
+                    Fire();
+                    break;
+                }
+            }
+        }
+    }
+
+    protected override void FireProcess()
+    {
+        AnimFire = true;
+
+        Manager_Sound.Instance.FireEffectStart("So_Un_He_Atk_003");
+
+        if (StateDefanceignore)
+        {
+            BulletList[Kali.Bulletnum].GetComponent<Kali>().Defanceignore = true;
+        }
+    
+        BulletList[Kali.Bulletnum].gameObject.SetActive(true);
+        BulletList[Kali.Bulletnum].transform.position = this.transform.position;
+        BulletList[Kali.Bulletnum].transform.rotation = this.transform.rotation;
+        BulletList[Kali.Bulletnum].GetComponent<Kali>().damage = powerDamage + increasepowerDamage;
+        BulletList[Kali.Bulletnum].GetComponent<Kali>().explotionRange = ExplotionRange + increasesExplotionRange;
+        BulletList[Kali.Bulletnum].GetComponent<Kali>().moveSpeed = this.BulletSpeed;
+        BulletList[Kali.Bulletnum].GetComponent<Kali>().Target = FireTarget;
+        BulletList[Kali.Bulletnum].gameObject.layer = this.gameObject.layer;
+
+        if ((BulletList.Count - 1) <= Kali.Bulletnum)
+        {
+            Kali.Bulletnum = 0;
+        }
+        else
+        {
+            Kali.Bulletnum++;
+        }
+    }
+	
+    void OnDrawGizmos()
+    {
+        Gizmos.DrawWireSphere(this.transform.position, this.Range_Max);
+    }
+}

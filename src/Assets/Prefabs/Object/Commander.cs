@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Commander : Objects
+{
+	void Start ()
+    {
+	
+	}
+
+	void Update ()
+    {
+	
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UI_ItemInfo : MonoBehaviour {
+
+	public CSVParser_Item_TB.Item_TB ItemInfo;
+}

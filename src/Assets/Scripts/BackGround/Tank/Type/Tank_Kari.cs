@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class Tank_Kari : Tank
+{
+	public static int UnitMinCount = 0;
+	public static int UnitMaxCount = 0;
+	public static int UnitnowCount = 0;
+
+	public static int UnitCount
+	{
+		get
+		{
+			return UnitnowCount;
+		}
+		set
+		{
+			UnitnowCount = value;
+			if(UnitMaxCount <= UnitnowCount)
+			{
+				UnitnowCount = UnitMinCount;
+			}
+		}
+	}
+
+	private void Awake()
+	{
+		base.Awake ();
+		this.UnitInfo.IsLive = false;
+	}
+	
+	private void OnEnable()
+	{
+		this.UnitInfo.IsLive = true;
+		this.UnitInfo.HP = this.UnitInfo.MaxHP;
+		StartCoroutine ("EnemyBosspattern");
+		base.OnEnable ();
+	}
+	
+	private void Start()
+	{
+		Manager_Instance.Instance.Add(GetComponent<Tank>());
+		base.Start ();
+	}
+
+	private void Update()
+	{
+		base.Update ();
+	}
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+
+public class Tank_Pack38 : Tank 
+{
+	public static int UnitMinCount = 0;
+	public static int UnitMaxCount = 0;
+	public static int UnitnowCount = 0;
+	
+	public static int UnitCount
+	{
+		get
+		{
+			return UnitnowCount;
+		}
+		set
+		{
+			UnitnowCount = value;
+			if(UnitMaxCount <= UnitnowCount)
+			{
+				UnitnowCount = UnitMinCount;
+			}
+		}
+	}
+
+	private void Awake()
+	{
+		base.Awake ();
+		this.UnitInfo.IsLive = false;
+	}
+	
+	private void OnEnable()
+	{
+		this.UnitInfo.IsLive = true;
+		this.UnitInfo.HP = this.UnitInfo.MaxHP;
+		StartCoroutine ("EnemyInstallpattern");
+	}
+	
+	private void Start()
+	{
+		Manager_Instance.Instance.Add(GetComponent<Tank>());
+		base.Start ();
+	}
+	
+	private void Update()
+	{
+		base.Update ();
+		Anim();
+	}
+	void Anim()
+	{
+		for (int i = 0; i < guns.Length; i++)
+		{
+			if(guns[i].AnimFire)
+			{
+				anim.SetTrigger("Fire");
+				guns[i].AnimFire = false;
+				break;
+			
+			}
+		}
+
+		}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class UI_BossProgress : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+        if (name == "BossHPSprite")
+        {
+            if (SpawnInfo.Bossinfo != null)
+            {
+                float temp = (SpawnInfo.Bossinfo.UnitInfo.HP / (float)SpawnInfo.Bossinfo.UnitInfo.MaxHP);
+                GetComponent<UIProgressBar>().value = Mathf.Clamp01(temp);
+            }
+            else { GetComponent<UIProgressBar>().value = 0; }
+        }
+        else if (name == "BossDefanceSprite")
+        {
+            if (SpawnInfo.Bossinfo != null)
+            {
+                float temp = (SpawnInfo.Bossinfo.UnitInfo.NowDefance / (float)SpawnInfo.Bossinfo.UnitInfo.Defance);
+                GetComponent<UIProgressBar>().value = Mathf.Clamp01(temp);
+            }
+            else { GetComponent<UIProgressBar>().value = 0; }
+        }
+    }
+}

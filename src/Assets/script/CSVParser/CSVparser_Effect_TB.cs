@@ -1,0 +1,15 @@
+using UnityEngine;
+using SimpleJSON;
+
+public class CSVparser_Effect_TB : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class UI_ResultProgress : MonoBehaviour
+{
+    
+
+	void Start ()
+    {
+	
+	}
+	
+	void Update ()
+    {
+	
+	}
+}
