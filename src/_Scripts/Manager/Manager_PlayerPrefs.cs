@@ -1,5 +1,4 @@
 using UnityEngine;
-using JSonStructs;
 using System.Collections.Generic;
 
 public class Manager_PlayerPrefs : MonoBehaviour

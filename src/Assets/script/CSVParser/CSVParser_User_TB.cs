@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
 
 
 public class CSVParser_User_TB : CSVParser
