@@ -482,4 +482,191 @@ public partial class SpawnInfo : MonoBehaviour
 			}
 		}
 	}
+
+	// 스폰 그룹 줄(stageName)의 Type{type}Enemy 유닛을 line 에 스폰 (난이도별 테이블, INFINITY 는 H)
+	void UnitSpawnList (string stageName, int type, int line)
+	{
+		string[] enemies = null;
+
+		switch (Manager_PlayerPrefs.Instance.Difficulty) {
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY:
+			{
+				CSVParser_SpawnGrupeE_TB.SpawnGrupeTable row;
+				if (Manager_CSV.Instance.CSVParser_SpawnGrupeE_TB._DataMap.TryGetValue (stageName, out row))
+					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+			}
+			break;
+		
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_NORMAL:
+			{
+				CSVParser_SpawnGrupeN_TB.SpawnGrupeTable row;
+				if (Manager_CSV.Instance.CSVParser_SpawnGrupeN_TB._DataMap.TryGetValue (stageName, out row))
+					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+			}
+			break;
+		
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_HARD:
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_INFINITY:
+			{
+				CSVParser_SpawnGrupeH_TB.SpawnGrupeTable row;
+				if (Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB._DataMap.TryGetValue (stageName, out row))
+					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+			}
+			break;
+		}
+
+		if (enemies == null) {
+			print ("애러!! 스폰 그룹 없음: " + stageName);
+			return;
+		}
+
+		SpawnTypeEnemy (enemies, type, line);
+	}
+
+	// 보스가 부르는 지원 병력 : SpawningPatton 과 같지만 유닛은 보스 스폰 그룹 줄(BossSpawnName)에서. 예외를 내지 않는다.
+	void BossSpawningPatton (string pattonname)
+	{
+		CSVParser_SpawnPatton.SpawnPatton patton;
+		if (string.IsNullOrEmpty (pattonname) || !Manager_CSV.Instance.CSVParser_SpawnPatton._DataMap.TryGetValue (pattonname, out patton)) {
+			print ("애러!! 스테이지 없음: " + pattonname);
+			return;
+		}
+
+		string[] enemies = null;
+
+		switch (Manager_PlayerPrefs.Instance.Difficulty) {
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY:
+			{
+				CSVParser_BossSpawnGrupeE_TB.SpawnGrupeTable row;
+				if (Manager_CSV.Instance.CSVParser_BossSpawnGrupeE_TB._DataMap.TryGetValue (BossSpawnName, out row))
+					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+			}
+			break;
+		
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_NORMAL:
+			{
+				CSVParser_BossSpawnGrupeN_TB.SpawnGrupeTable row;
+				if (Manager_CSV.Instance.CSVParser_BossSpawnGrupeN_TB._DataMap.TryGetValue (BossSpawnName, out row))
+					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+			}
+			break;
+		
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_HARD:
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_INFINITY:
+			{
+				CSVParser_BossSpawnGrupeH_TB.SpawnGrupeTable row;
+				if (Manager_CSV.Instance.CSVParser_BossSpawnGrupeH_TB._DataMap.TryGetValue (BossSpawnName, out row))
+					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+			}
+			break;
+		}
+
+		if (enemies == null) {
+			print ("애러!! 보스 스폰 그룹 없음: " + BossSpawnName);
+			return;
+		}
+
+		string[] positions = PattonPositions (patton);
+		for (int line = 0; line < positions.Length; line++) {
+			int type;
+			if (positions [line] != null && positions [line].StartsWith ("Type") && int.TryParse (positions [line].Substring (4), out type)) {
+				try {
+					SpawnTypeEnemy (enemies, type, line);
+				} catch (System.Exception e) {
+					print ("애러!! 보스 지원 스폰 실패: " + e.Message);
+				}
+			}
+		}
+	}
+
+	// 스폰 줄이 나오기 EffectCircleTime 초 전에, 그 줄의 패턴이 쓰는 라인마다 원 이펙트를 한 번 보여준다.
+	void EffectCircle ()
+	{
+		int n = TotalSpawnIndex - 1;
+		if (effectstruct == null || n < 0 || n >= effectstruct.Length || effectstruct [n].Active)
+			return;
+
+		bool found = false;
+		int time = 0;
+		string pattonname = null;
+
+		switch (Manager_PlayerPrefs.Instance.Difficulty) {
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY:
+			{
+				CSVParser_SpawnGrupeE_TB.SpawnGrupeTable row;
+				found = Manager_CSV.Instance.CSVParser_SpawnGrupeE_TB._DataMap.TryGetValue (StageName, out row);
+				time = row.Time;
+				pattonname = row.SpawnPatternID_1;
+			}
+			break;
+		
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_NORMAL:
+			{
+				CSVParser_SpawnGrupeN_TB.SpawnGrupeTable row;
+				found = Manager_CSV.Instance.CSVParser_SpawnGrupeN_TB._DataMap.TryGetValue (StageName, out row);
+				time = row.Time;
+				pattonname = row.SpawnPatternID_1;
+			}
+			break;
+		
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_HARD:
+		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_INFINITY:
+			{
+				CSVParser_SpawnGrupeH_TB.SpawnGrupeTable row;
+				found = Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB._DataMap.TryGetValue (StageName, out row);
+				time = row.Time;
+				pattonname = row.SpawnPatternID_1;
+			}
+			break;
+		}
+
+		if (!found || (SpawnTime + OffSetTime + EffectCircleTime) <= (time * 0.001f * DifficultyTimeScale))
+			return;
+
+		effectstruct [n].Active = true;
+
+		CSVParser_SpawnPatton.SpawnPatton patton;
+		if (string.IsNullOrEmpty (pattonname) || !Manager_CSV.Instance.CSVParser_SpawnPatton._DataMap.TryGetValue (pattonname, out patton))
+			return;
+
+		string[] positions = PattonPositions (patton);
+		for (int line = 0; line < positions.Length && line < LineList.Count; line++) {
+			if (positions [line] == "None")
+				continue;
+
+			GameObject effect = Manager_Instance.Instance.StartEffectStatic ("Ef_Circle_001", LineList [line].transform.position);
+			if (effect != null) {
+				EffectCircleSpeed (effect);
+				Destroy (effect, effect.GetComponent<ParticleSystem> ().startLifetime);
+			}
+		}
+	}
+
+	// 패턴의 칸들 (라인 0~11 지상, 12 아군 공중, 13~14 적 공중)
+	string[] PattonPositions (CSVParser_SpawnPatton.SpawnPatton patton)
+	{
+		return new string[] {
+			patton.Postion01, patton.Postion02, patton.Postion03, patton.Postion04, patton.Postion05, patton.Postion06,
+			patton.Postion07, patton.Postion08, patton.Postion09, patton.Postion10, patton.Postion11, patton.Postion12,
+			patton.PostionAir1, patton.PostionEnemyAir1, patton.PostionEnemyAir2
+		};
+	}
+
+	// Type{type}Enemy 칸의 유닛 id 를 line 에 스폰 ("None", "N/A", 빈칸은 건너뜀)
+	void SpawnTypeEnemy (string[] enemies, int type, int line)
+	{
+		if (type < 1 || type > enemies.Length)
+			return;
+
+		string unitId = enemies [type - 1];
+		if (string.IsNullOrEmpty (unitId) || unitId == "None" || unitId == "N/A")
+			return;
+
+		if (!Manager_CSV.Instance.CSVParser_UnitInfo._DataMap.ContainsKey (unitId)) {
+			print ("애러!! 유닛 없음: " + unitId);
+			return;
+		}
+
+		SpawnList (unitId, line);
+	}
 }
