@@ -25,7 +25,7 @@ namespace UnityEngine
 
 		static GameObject CopyObject(GameObject source, Transform parent, Dictionary<object, object> map)
 		{
-			GameObject copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			GameObject copy = new GameObject(parent == null ? source.name + "(Clone)" : source.name) { tag = source.tag, layer = source.layer };
 			copy.SetActive(source.activeSelf);
 			map[source] = copy;
 			map[source.transform] = copy.transform;
