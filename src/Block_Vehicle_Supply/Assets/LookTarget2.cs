@@ -23,7 +23,9 @@ public class LookTarget2 : MonoBehaviour
 
     void Update()
     {
-        if (Time.deltaTime <= 0)
+        //유닛에 달리지 않은 마운트나 죽은 유닛은 쏘지 않는다.
+        Unit owner = OwnerUnit();
+        if (Time.deltaTime <= 0 || owner == null || !owner.UnitInfo.IsLive)
             return;
 
         if (IsLost(pickobject))
@@ -35,7 +37,7 @@ public class LookTarget2 : MonoBehaviour
         if (pickobject != null && InFireRange(pickobject))
             targetobject = pickobject;
         else if (targetobject == null)
-            FindTarget();
+            FindTarget(owner.tag == "Ally" ? "Enemy" : "Ally");
 
         //타겟이 없을 경우 정면으로 돌아간다.
         if (targetobject == null)
@@ -81,7 +83,8 @@ public class LookTarget2 : MonoBehaviour
     // 터치한 목표를 이 탱크의 모든 마운트에 넘긴다.
     public void Targeting(GameObject target)
     {
-        LookTarget2[] mounts = OwnerTransform().GetComponentsInChildren<LookTarget2>();
+        Unit owner = OwnerUnit();
+        LookTarget2[] mounts = (owner != null ? owner.transform : transform.root).GetComponentsInChildren<LookTarget2>();
         for (int i = 0; i < mounts.Length; i++)
         {
             mounts[i].pickobject = target;
@@ -89,9 +92,9 @@ public class LookTarget2 : MonoBehaviour
     }
 
     // 반대편의 살아있는 유닛 중 사거리 안에서 가장 가까운 것
-    void FindTarget()
+    void FindTarget(string targetTag)
     {
-        List<Objects> objectList = Manager_Instance.Instance.GetList(OwnerTransform().tag == "Ally" ? "Enemy" : "Ally");
+        List<Objects> objectList = Manager_Instance.Instance.GetList(targetTag);
         if (objectList == null)
             return;
 
@@ -134,16 +137,16 @@ public class LookTarget2 : MonoBehaviour
         return MaxFireRange <= 0 || dist <= MaxFireRange;
     }
 
-    // 이 마운트가 달린 유닛 (없으면 루트)
-    Transform OwnerTransform()
+    // 이 마운트가 달린 유닛
+    Unit OwnerUnit()
     {
         Transform t = transform;
         while (t != null)
         {
             if (t.GetComponent<Unit>() != null)
-                return t;
+                return t.GetComponent<Unit>();
             t = t.parent;
         }
-        return transform.root;
+        return null;
     }
 }
