@@ -28,6 +28,8 @@ public class Manager_CSV : MonoBehaviour {
 	public CSVParser_SpawnGrupeH_TB				CSVParser_SpawnGrupeH_TB;
 	public CSVParser_SpawnPatton				CSVParser_SpawnPatton;
 	public CSVParser_UnitSpawn					CSVParser_UnitInfo;
+	public CSVParser_Freegift_TB				CSVParser_Freegift_TB;
+	public CSVParser_MGun_TB					CSVParser_MGun_TB;
 
 
 	
@@ -71,6 +73,8 @@ public class Manager_CSV : MonoBehaviour {
 		CSVParser_SpawnPatton				= gameObject.AddComponent(typeof(CSVParser_SpawnPatton)) as CSVParser_SpawnPatton;
 		CSVParser_UnitInfo					= gameObject.AddComponent(typeof(CSVParser_UnitSpawn)) as CSVParser_UnitSpawn;
 		CSVParser_Turret_TB					= gameObject.AddComponent(typeof(CSVParser_Turret_TB)) as CSVParser_Turret_TB;
+		CSVParser_Freegift_TB				= gameObject.AddComponent(typeof(CSVParser_Freegift_TB)) as CSVParser_Freegift_TB;
+		CSVParser_MGun_TB					= gameObject.AddComponent(typeof(CSVParser_MGun_TB)) as CSVParser_MGun_TB;
 
 		CSVParser_Body_TB.LoadFile("Body_TB");
 		CSVParser_BossSpawnGrupeE_TB.LoadFile("BossSpawnGroupE_TB");
@@ -92,6 +96,8 @@ public class Manager_CSV : MonoBehaviour {
 		CSVParser_SpawnPatton.LoadFile("SpawnPatton_TB");
 		CSVParser_UnitInfo.LoadFile("Unit_TB");
 		CSVParser_Turret_TB.LoadFile("Turret_TB");
+		CSVParser_Freegift_TB.LoadFile("Freegift_TB");
+		CSVParser_MGun_TB.LoadFile("MGun_TB");
 
 		
 		DontDestroyOnLoad(gameObject);
