@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// 메모리에 평문으로 남지 않는 int. 값은 인스턴스마다 다른 키로 XOR 해서 보관하고,
 /// 읽을 때 검사값이 맞지 않으면(메모리 변조) Secure.ProblemDetected 를 부른다.
