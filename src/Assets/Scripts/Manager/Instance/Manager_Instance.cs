@@ -126,6 +126,7 @@ public class Manager_Instance : MonoBehaviour
 	}
 	void Awake()
 	{
+		sInstance = this;
 		Application.targetFrameRate = 50;
 		UnityEngine.Advertisements.Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
 		UnityEngine.Advertisements.Advertisement.UnityDeveloperInternalTestMode = false;
