@@ -1,0 +1,84 @@
+// The start: plays Unity's part (scene load, frame loop, touches and keys) and reads typed commands from standard input.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	static readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
+
+	public static void Main()
+	{
+		Scene.Build();
+		Engine.Run(3f);
+		PrintLabels();
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, 2);
+			if (words[0].Length == 0 || words[0].StartsWith("#")) continue;
+			string arg = words.Length > 1 ? words[1].Trim() : "";
+			if (words[0] == "quit") { Application.Quit(); return; }
+			if (!Command(words[0], arg)) Console.WriteLine("? " + line);
+			PrintLabels();
+		}
+	}
+
+	// One typed command; false when it is not understood or its object is not there.
+	public static bool Command(string verb, string arg)
+	{
+		switch (verb)
+		{
+			case "touch":
+				GameObject button = GameObject.Find(arg);
+				if (button == null) return false;
+				button.SendMessage("OnClick");
+				Engine.Step();
+				return true;
+			case "tap":
+				GameObject target = GameObject.Find(arg);
+				if (target == null || Camera.main == null) return false;
+				Input.Press(Camera.main.WorldToScreenPoint(target.transform.position));
+				Engine.Step();
+				Input.Release();
+				Engine.Step();
+				return true;
+			case "swipe":
+				float dx;
+				if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out dx)) return false;
+				Vector3 from = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+				Input.Press(from);
+				Engine.Step();
+				for (int i = 1; i <= 10; i++) { Input.Move(from + new Vector3(dx * i / 10f, 0f, 0f)); Engine.Step(); }
+				Input.Release();
+				Engine.Step();
+				return true;
+			case "key":
+				KeyCode key;
+				if (!Enum.TryParse(arg, out key)) return false;
+				Input.PressKey(key);
+				Engine.Step();
+				return true;
+			case "wait":
+				float seconds;
+				if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) return false;
+				Engine.Run(seconds);
+				return true;
+		}
+		return false;
+	}
+
+	// The labels on screen whose text changed since the last look, as "NAME: text".
+	public static void PrintLabels()
+	{
+		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
+		{
+			string before;
+			if ((shown.TryGetValue(label, out before) ? before : "") == label.text) continue;
+			shown[label] = label.text;
+			Console.WriteLine(label.name + ": " + label.text);
+		}
+	}
+}
