@@ -1,18 +1,9 @@
 using System.Text.Json;
-using System.Text.Json.Serialization;
 
-// 서버 패킷(public 필드 클래스) <-> JSON 문자열. enum 은 이름으로 쓰고, 이름이나 숫자로 읽는다.
+// 서버 패킷(public 필드 클래스) <-> JSON 문자열.
 public static class cJsonFX
 {
-    static readonly JsonSerializerOptions m_Options = CreateOptions();
-
-    static JsonSerializerOptions CreateOptions()
-    {
-        JsonSerializerOptions options = new JsonSerializerOptions();
-        options.IncludeFields = true;
-        options.Converters.Add(new JsonStringEnumConverter());
-        return options;
-    }
+    static readonly JsonSerializerOptions m_Options = new JsonSerializerOptions { IncludeFields = true };
 
     public static string _Serialize<T>(T _obj)
     {

@@ -15,7 +15,6 @@ namespace UnityEngine
 	{
 		public Color color;
 		public Texture mainTexture;
-		public Vector2 mainTextureOffset;
 		readonly System.Collections.Generic.Dictionary<string, float> floats = new System.Collections.Generic.Dictionary<string, float>();
 		public void SetFloat(string name, float value) { floats[name] = value; }
 	}

@@ -8,28 +8,12 @@ public class StageScroll : MonoBehaviour
 	public static int StageIndex = 0;
 	public static float scrollSpeed = 5.0f;		// 바닥 위 오브젝트(Objects.Speed)와 같은 속도
 
-	public float TileLength = 10.0f;			// 텍스쳐 한 장이 덮는 바닥 길이
-
-	private Renderer groundRenderer;
-	private Vector2 offset = Vector2.zero;
-
-	void Awake()
-	{
-		groundRenderer = GetComponent<Renderer>();
-	}
-
 	void Update()
 	{
 		if (StageChange)
 		{
 			StageIndex = SpawnInfo.StageIndex;
 			StageChange = false;
-		}
-
-		if (groundRenderer != null && TileLength > 0)
-		{
-			offset.y = (offset.y + scrollSpeed * Time.deltaTime / TileLength) % 1.0f;
-			groundRenderer.material.mainTextureOffset = offset;
 		}
 	}
 }
