@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// 박격포탄 (Turret_Mortal) : 포구에서 목표가 있던 자리로 날아가, 닿거나 상대편 유닛에 부딪히면 터진다.
+// 박격포탄 (Turret_Mortal) : 포구에서 목표가 있던 자리로 (목표가 없으면 앞으로 moveDistance 만큼) 날아가, 닿거나 상대편 유닛에 부딪히면 터진다.
 public class Mortal : Bullet
 {
 	public static int Bulletnum = 0;
@@ -52,9 +52,14 @@ public class Mortal : Bullet
 		Explosion();
 	}
 
-	void Explosion()
+	protected virtual void ExplosionEffect()
 	{
 		SetExplosionEffect();
+	}
+
+	void Explosion()
+	{
+		ExplosionEffect();
 
 		Collider[] colArr = Physics.OverlapSphere(transform.position, explotionRange);
 
