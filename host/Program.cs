@@ -35,7 +35,7 @@ public static class Program
 				GameObject button = GameObject.Find(arg);
 				if (button == null) return false;
 				button.SendMessage("OnClick");
-				Engine.Step();
+				Engine.Run(0.2f);   // a finger's pace: the game ignores a click within 0.15 s of the last
 				return true;
 			case "tap":
 				GameObject target = GameObject.Find(arg);

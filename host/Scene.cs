@@ -39,7 +39,7 @@ public static class Scene
 		"SkillPanel/SkillUpObject/StageProgress", "SkillPanel/SkillUpObject/GamePauseButton",
 		"SkillPanel/SkillDownObject/Skills: UI_Skillprogress",
 		"SkillPanel/SkillRightObject/Items: UI_ItemCoolTimeProgress",
-		"SkillPanel/BossObject", "SkillPanel/BossHPObject", "SkillPanel/BossWarningObject", "SkillPanel/WarningUpObject", "SkillPanel/WarningDownObject",
+		"SkillPanel/BossObject", "SkillPanel/BossHPObject", "SkillPanel/BossWarningObject: UISprite", "SkillPanel/WarningUpObject", "SkillPanel/WarningDownObject",
 		"SkillPanel/BossHPObject/BossNameLable", "SkillPanel/BossHPObject/BossHPLable",
 		"ItemPanel", "ItemPanel/ItemRightObject",
 		"OptionPanel", "OptionPanel/OptionUpObject", "OptionPanel/OptionDownObject", "OptionPanel/OptionLeftObject", "OptionPanel/OptionRightObject",
@@ -62,7 +62,7 @@ public static class Scene
 	};
 
 	// The skill and item buttons' insides (UI_Skillprogress, UI_ItemCoolTimeProgress FindChild them).
-	static readonly string[] CoolTimeButton = { "", "/CoolTimeLabel: UILabel", "/ActiveSprite: UISlider", "/IsActiveSprite: UISlider", "/IsActiveSprite/GlowSprite: UISlider" };
+	static readonly string[] CoolTimeButton = { "", "/CoolTimeLabel: UILabel", "/ActiveSprite: UISlider UISprite", "/IsActiveSprite: UISlider UISprite", "/IsActiveSprite/GlowSprite: UISlider UISprite" };
 
 	// Units: (prefab, tag, layer, objects). A gun that aims by itself sits under the unit; one that is aimed sits under a LookTarget2 mount.
 	static readonly string[] Aimed = { "Mount: LookTarget2", "Mount/Gun: Turret_Direct" };
@@ -131,7 +131,9 @@ public static class Scene
 		"UpgrageButton: UI_Button UISprite BoxCollider | UpgradeNameLabel | UpgrageSprite",
 	};
 
-	static readonly string[] Effects = { "Beam", "Boss_Attack", "Toon_Sorry_01_PS_M", "Ef_guard", "Ef_Score_Blue", "Ef_Score_Orange", "Ef_Score_Yellow", "Ef_Score_Red" };
+	static readonly string[] Effects = { "Beam", "Boss_Attack", "Toon_Sorry_01_PS_M", "Ef_guard", "Ef_Score_Blue", "Ef_Score_Orange", "Ef_Score_Yellow", "Ef_Score_Red",
+		"Ef_Atk_001", "Ef_Atk_002", "Ef_Atk_005", "Ef_Circle_001", "Ef_Hit_001", "Ef_Hit_002", "Ef_Mine_001", "Ef_Pt_Deh_001", "Ef_S_Bom_001", "Ef_S_Bom_002",
+		"Ef_Un_Bo_Deh_001", "Ef_Un_He_Deh_001", "Ef_Un_Lu_Deh_001", "Ef_Un_Pa_Deh_001" };
 
 	static Dictionary<string, GameObject> named;
 	static bool inScene;
@@ -155,7 +157,7 @@ public static class Scene
 		Transform skills = ui.transform.Find("SkillPanel/SkillDownObject/Skills"), items = ui.transform.Find("SkillPanel/SkillRightObject/Items");
 		foreach (string part in CoolTimeButton)
 		{
-			for (int i = 1; i <= 5; i++) Make(skills, "SkillButton" + i + part);
+			for (int i = 1; i <= 5; i++) Make(skills, "SkillButton" + i + (part.Length > 0 ? part : ": UI_Button UISprite"));
 			foreach (string b in new[] { "FixButton", "HighExplosiveButton", "ArmorPiercingButton", "WPEShellButton", "SmokeShellButton" }) Make(items, b + part);
 		}
 		ui.layer = LayerMask.NameToLayer("UI");
