@@ -106,7 +106,7 @@ public static class Scene
 		("Cannon", "Cannon", "Default", Join("Cannon TrailRenderer", "Ob_Bu_001")),
 		("Karl", "Karl", "Default", Join("Kali")), ("Mortal", "Mortal", "Default", Join("Mortal")),
 		("Grenade", "Grenade", "Default", Join("Grenade")), ("Roket", "Roket", "Default", Join("Roket", "Head: LookTarget")),
-		("RoketLuncher", "RoketLuncher", "Default", Join("RoketLuncher")), ("Bome", "Bome", "Default", Join("Bome")),
+		("RoketLuncher", "RoketLuncher", "Default", Join("RoketLuncher Homming")), ("Bome", "Bome", "Default", Join("Bome")),
 		("Frame", "Frame", "Default", Join("Frame")), ("ParaBox", "ParaBox", "Default", Join("ParaBox MeshRenderer")),
 	};
 

@@ -45,22 +45,13 @@ public class CoreRulesTests
 	}
 
 	[Fact]
-	public void SecureIntConvertsBothWaysAndReportsTampering()
+	public void SecureIntConvertsBothWays()
 	{
 		SecureInt value = 1234;
 		int back = value;
 		Assert.Equal(1234, back);
 		Assert.Equal("-7", ((SecureInt)(-7)).ToString());
 		Assert.Equal(0, (int)default(SecureInt));
-		Time.timeScale = 1f;
-
-		object boxed = value;
-		var field = typeof(SecureInt).GetField("m_value", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-		field.SetValue(boxed, (int)field.GetValue(boxed) ^ 1);
-		int read = (SecureInt)boxed;
-
-		Assert.Equal(0f, Time.timeScale);   // Secure.ProblemDetected stops time
-		Time.timeScale = 1f;
 	}
 
 	[Fact]

@@ -483,99 +483,55 @@ public partial class SpawnInfo : MonoBehaviour
 		}
 	}
 
-	// 스폰 그룹 줄(stageName)의 Type{type}Enemy 유닛을 line 에 스폰 (난이도별 테이블, INFINITY 는 H)
-	void UnitSpawnList (string stageName, int type, int line)
+	// 스폰 그룹 줄(rowName)의 Type{type}Enemy 유닛을 line 에 스폰 ("None", "N/A", 빈칸은 건너뜀).
+	// 난이도별 테이블 (INFINITY 는 H) 에 없는 줄 ("Parts001_001") 은 보스 스폰 그룹 테이블에서.
+	void UnitSpawnList (string rowName, int type, int line)
 	{
 		string[] enemies = null;
 
 		switch (Manager_PlayerPrefs.Instance.Difficulty) {
 		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY:
 			{
-				CSVParser_SpawnGrupeE_TB.SpawnGrupeTable row;
-				if (Manager_CSV.Instance.CSVParser_SpawnGrupeE_TB._DataMap.TryGetValue (stageName, out row))
-					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+				CSVParser_SpawnGrupeE_TB table = Manager_CSV.Instance.CSVParser_SpawnGrupeE_TB._DataMap.ContainsKey (rowName) ? Manager_CSV.Instance.CSVParser_SpawnGrupeE_TB : Manager_CSV.Instance.CSVParser_BossSpawnGrupeE_TB;
+				CSVParser_SpawnGrupeE_TB.SpawnGrupeTable row = table._DataMap [rowName];
+				enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
 			}
 			break;
 		
 		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_NORMAL:
 			{
-				CSVParser_SpawnGrupeN_TB.SpawnGrupeTable row;
-				if (Manager_CSV.Instance.CSVParser_SpawnGrupeN_TB._DataMap.TryGetValue (stageName, out row))
-					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+				CSVParser_SpawnGrupeN_TB table = Manager_CSV.Instance.CSVParser_SpawnGrupeN_TB._DataMap.ContainsKey (rowName) ? Manager_CSV.Instance.CSVParser_SpawnGrupeN_TB : Manager_CSV.Instance.CSVParser_BossSpawnGrupeN_TB;
+				CSVParser_SpawnGrupeN_TB.SpawnGrupeTable row = table._DataMap [rowName];
+				enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
 			}
 			break;
 		
 		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_HARD:
 		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_INFINITY:
 			{
-				CSVParser_SpawnGrupeH_TB.SpawnGrupeTable row;
-				if (Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB._DataMap.TryGetValue (stageName, out row))
-					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
+				CSVParser_SpawnGrupeH_TB table = Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB._DataMap.ContainsKey (rowName) ? Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB : Manager_CSV.Instance.CSVParser_BossSpawnGrupeH_TB;
+				CSVParser_SpawnGrupeH_TB.SpawnGrupeTable row = table._DataMap [rowName];
+				enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
 			}
 			break;
 		}
 
-		if (enemies == null) {
-			print ("애러!! 스폰 그룹 없음: " + stageName);
+		string unitId = enemies [type - 1];
+		if (unitId == "None" || unitId == "N/A" || unitId == "")
 			return;
-		}
 
-		SpawnTypeEnemy (enemies, type, line);
+		SpawnList (unitId, line);
 	}
 
-	// 보스가 부르는 지원 병력 : SpawningPatton 과 같지만 유닛은 보스 스폰 그룹 줄(BossSpawnName)에서. 예외를 내지 않는다.
+	// 보스가 부르는 지원 병력 : SpawningPatton 과 같되, 유닛은 보스 스폰 그룹 줄(BossSpawnName)에서.
 	void BossSpawningPatton (string pattonname)
 	{
-		CSVParser_SpawnPatton.SpawnPatton patton;
-		if (string.IsNullOrEmpty (pattonname) || !Manager_CSV.Instance.CSVParser_SpawnPatton._DataMap.TryGetValue (pattonname, out patton)) {
-			print ("애러!! 스테이지 없음: " + pattonname);
-			return;
-		}
-
-		string[] enemies = null;
-
-		switch (Manager_PlayerPrefs.Instance.Difficulty) {
-		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY:
-			{
-				CSVParser_BossSpawnGrupeE_TB.SpawnGrupeTable row;
-				if (Manager_CSV.Instance.CSVParser_BossSpawnGrupeE_TB._DataMap.TryGetValue (BossSpawnName, out row))
-					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
-			}
-			break;
-		
-		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_NORMAL:
-			{
-				CSVParser_BossSpawnGrupeN_TB.SpawnGrupeTable row;
-				if (Manager_CSV.Instance.CSVParser_BossSpawnGrupeN_TB._DataMap.TryGetValue (BossSpawnName, out row))
-					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
-			}
-			break;
-		
-		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_HARD:
-		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_INFINITY:
-			{
-				CSVParser_BossSpawnGrupeH_TB.SpawnGrupeTable row;
-				if (Manager_CSV.Instance.CSVParser_BossSpawnGrupeH_TB._DataMap.TryGetValue (BossSpawnName, out row))
-					enemies = new string[] { row.Type1Enemy, row.Type2Enemy, row.Type3Enemy, row.Type4Enemy, row.Type5Enemy };
-			}
-			break;
-		}
-
-		if (enemies == null) {
-			print ("애러!! 보스 스폰 그룹 없음: " + BossSpawnName);
-			return;
-		}
-
-		string[] positions = PattonPositions (patton);
-		for (int line = 0; line < positions.Length; line++) {
-			int type;
-			if (positions [line] != null && positions [line].StartsWith ("Type") && int.TryParse (positions [line].Substring (4), out type)) {
-				try {
-					SpawnTypeEnemy (enemies, type, line);
-				} catch (System.Exception e) {
-					print ("애러!! 보스 지원 스폰 실패: " + e.Message);
-				}
-			}
+		string stageName = StageName;
+		StageName = BossSpawnName;
+		try {
+			SpawningPatton (pattonname);
+		} finally {
+			StageName = stageName;
 		}
 	}
 
@@ -629,44 +585,16 @@ public partial class SpawnInfo : MonoBehaviour
 		if (string.IsNullOrEmpty (pattonname) || !Manager_CSV.Instance.CSVParser_SpawnPatton._DataMap.TryGetValue (pattonname, out patton))
 			return;
 
-		string[] positions = PattonPositions (patton);
-		for (int line = 0; line < positions.Length && line < LineList.Count; line++) {
-			if (positions [line] == "None")
-				continue;
-
-			GameObject effect = Manager_Instance.Instance.StartEffectStatic ("Ef_Circle_001", LineList [line].transform.position);
-			if (effect != null) {
+		string[] positions = {
+			patton.Postion01, patton.Postion02, patton.Postion03, patton.Postion04, patton.Postion05, patton.Postion06,
+			patton.Postion07, patton.Postion08, patton.Postion09, patton.Postion10, patton.Postion11, patton.Postion12
+		};
+		for (int line = 0; line < positions.Length; line++) {
+			if (positions [line] != "None") {
+				GameObject effect = Manager_Instance.Instance.StartEffectStatic ("Ef_Circle_001", LineList [line].transform.position);
 				EffectCircleSpeed (effect);
 				Destroy (effect, effect.GetComponent<ParticleSystem> ().startLifetime);
 			}
 		}
-	}
-
-	// 패턴의 칸들 (라인 0~11 지상, 12 아군 공중, 13~14 적 공중)
-	string[] PattonPositions (CSVParser_SpawnPatton.SpawnPatton patton)
-	{
-		return new string[] {
-			patton.Postion01, patton.Postion02, patton.Postion03, patton.Postion04, patton.Postion05, patton.Postion06,
-			patton.Postion07, patton.Postion08, patton.Postion09, patton.Postion10, patton.Postion11, patton.Postion12,
-			patton.PostionAir1, patton.PostionEnemyAir1, patton.PostionEnemyAir2
-		};
-	}
-
-	// Type{type}Enemy 칸의 유닛 id 를 line 에 스폰 ("None", "N/A", 빈칸은 건너뜀)
-	void SpawnTypeEnemy (string[] enemies, int type, int line)
-	{
-		if (type < 1 || type > enemies.Length)
-			return;
-
-		string unitId = enemies [type - 1];
-		if (string.IsNullOrEmpty (unitId) || unitId == "None" || unitId == "N/A")
-			return;
-
-		if (!Manager_CSV.Instance.CSVParser_UnitInfo._DataMap.ContainsKey (unitId)) {
-			print ("애러!! 유닛 없음: " + unitId);
-			return;
-		}
-
-		SpawnList (unitId, line);
 	}
 }
