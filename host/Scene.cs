@@ -103,7 +103,7 @@ public static class Scene
 		("Item", "Item", "Default", Join("Item", "Star", "RedCoin", "Diamond", "Coin", "Ob_Repair001", "Ob_Repair002", "Ob_Repair003",
 			"Ob_Repair004", "Ob_Repair005", "Ob_Shell101", "Ob_Shell102", "Ob_Shell103", "Ob_Shell104")),
 		// Bullets: the pool's key is the tag.
-		("Cannon", "Cannon", "Default", Join("Cannon TrailRenderer", "Ob_Bu_001")),
+		("Cannon", "Cannon", "Default", Join("Cannon TrailRenderer", "Ob_Bu_001: MeshRenderer")),
 		("Karl", "Karl", "Default", Join("Kali")), ("Mortal", "Mortal", "Default", Join("Mortal")),
 		("Grenade", "Grenade", "Default", Join("Grenade")), ("Roket", "Roket", "Default", Join("Roket", "Head: LookTarget")),
 		("RoketLuncher", "RoketLuncher", "Default", Join("RoketLuncher Homming")), ("Bome", "Bome", "Default", Join("Bome")),

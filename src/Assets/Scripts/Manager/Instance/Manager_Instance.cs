@@ -23,6 +23,7 @@ public class Manager_Instance : MonoBehaviour
 
 	int UnitInstaceCount=10;
 	int SingleInstaceCount=1;
+	int BulletInstaceCount=30;
 	int UnitCount;
 	int UnitMaxCount;
 	public int ContinueCount=1;
@@ -150,6 +151,26 @@ public class Manager_Instance : MonoBehaviour
 		GameObject obj;
 		UnitMaxCount =UnitInstaceCount;
 
+		#region [Bullet] 유닛보다 먼저 (Turret_FlameThrower 가 Awake 에서 "Frame" 을 찾는다)
+		
+		foreach (string bullet in new string[] {"Cannon", "Karl", "Mortal", "Grenade", "Roket", "RoketLuncher", "Bome", "Frame", "ParaBox"})
+		{
+			obj = LoadPrefab("Prefabs/Objects/"+bullet);
+			if (obj!=null)
+			{
+				for (int i=0;i<(bullet=="ParaBox" ? ParaBox.InstanceMaxCount : BulletInstaceCount);i++)
+				{
+					GameObject unit =(GameObject)Instantiate(obj);
+					unit.name=bullet;
+					unit.transform.parent=transform;
+					Add(unit.GetComponent<Objects>());
+					unit.gameObject.SetActive(false);
+				}
+			}
+		}
+		
+		#endregion
+		
 		#region 1Tier Unit [Inf]
 		
 		obj = LoadPrefab("Prefabs/Objects/inf_Soldier");
