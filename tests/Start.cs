@@ -23,6 +23,7 @@ static class Start
 	{
 		Environment.SetEnvironmentVariable("TANK_PREFS_DIR", prefs);
 		Engine.Reset();
+		UnityEngine.Random.InitState(1);
 		ClearGameStatics();
 		Scene.Build();
 		Engine.Run(seconds);
