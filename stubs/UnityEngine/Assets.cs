@@ -81,6 +81,5 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue) { string v; return values.TryGetValue(key, out v) ? int.Parse(v) : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static void SetInt(string key, int value) { values[key] = value.ToString(); }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 	}
 }

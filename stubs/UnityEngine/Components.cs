@@ -49,9 +49,8 @@ namespace UnityEngine
 		public Material material { get { return shared ?? (shared = new Material()); } set { shared = value; } }
 	}
 	public class MeshRenderer : Renderer { }
-	public class TrailRenderer : Renderer { public float time; }
+	public class TrailRenderer : Renderer { }
 	public class Projector : Behaviour { }
-	public class Light : Behaviour { }
 
 	public class AudioSource : Behaviour
 	{
@@ -61,7 +60,6 @@ namespace UnityEngine
 		public float spatialBlend;
 		public float time;
 		public bool loop;
-		public bool mute;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
@@ -92,7 +90,6 @@ namespace UnityEngine
 		public bool isPlaying { get { return states.Values.Any(s => s.startedAt >= 0f); } }
 		public bool Play() { return true; }
 		public bool Play(string name) { this[name].startedAt = Time.time; return true; }
-		public void Stop() { foreach (AnimationState s in states.Values) s.startedAt = -1f; }
 	}
 
 	public static class Gizmos

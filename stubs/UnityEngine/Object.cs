@@ -72,8 +72,6 @@ namespace UnityEngine
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		internal bool IsAsset { get { return transform.root.gameObject.asset; } }
 
-		public bool CompareTag(string t) { return tag == t; }
-
 		public void SetActive(bool value)
 		{
 			if (active == value) return;
@@ -165,7 +163,6 @@ namespace UnityEngine
 				if (go.activeInHierarchy && !go.IsAsset && Engine.Awoken(this)) Engine.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabled && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour

@@ -15,13 +15,12 @@ namespace UnityEngine
 		internal Vector3 WorldCenter { get { return transform.TransformPoint(center); } }
 		// The point of the collider nearest to p.
 		internal virtual Vector3 Closest(Vector3 p) { return WorldCenter; }
-		internal virtual float Radius { get { return 0f; } }
 	}
 
 	public class SphereCollider : Collider
 	{
 		public float radius = 0.5f;
-		internal override float Radius { get { return radius * Scale; } }
+		float Radius { get { return radius * Scale; } }
 		internal override Vector3 Closest(Vector3 p)
 		{
 			Vector3 d = p - WorldCenter;
@@ -42,13 +41,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class CapsuleCollider : SphereCollider { public float height = 2f; }
-
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public bool useGravity = true;
-		public Vector3 velocity;
 	}
 
 	public struct Ray
@@ -61,7 +56,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
@@ -90,7 +84,7 @@ namespace UnityEngine
 				float t = Math.Max(0f, Vector3.Dot(c.WorldCenter - ray.origin, ray.direction));
 				Vector3 p = ray.GetPoint(t);
 				if ((c.Closest(p) - p).magnitude <= 0.001f && t <= maxDistance && t < hit.distance)
-					hit = new RaycastHit { collider = c, point = p, distance = t };
+					hit = new RaycastHit { collider = c, distance = t };
 			}
 			return hit.collider != null;
 		}

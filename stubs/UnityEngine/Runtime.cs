@@ -9,12 +9,11 @@ namespace UnityEngine
 		internal const float frame = 0.02f;
 		public static float timeScale = 1f;
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float deltaTime { get { return frame * timeScale; } }
 		public static float unscaledDeltaTime { get { return frame; } }
-		internal static void Advance() { frameCount++; time += deltaTime; unscaledTime += frame; }
-		internal static void Reset() { timeScale = 1f; time = 0f; unscaledTime = 0f; frameCount = 0; }
+		internal static void Advance() { frameCount++; time += deltaTime; }
+		internal static void Reset() { timeScale = 1f; time = 0f; frameCount = 0; }
 	}
 
 	public enum KeyCode { None, Escape }
