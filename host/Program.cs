@@ -23,6 +23,7 @@ public static class Program
 			if (words[0] == "quit") { Application.Quit(); return; }
 			if (!Command(words[0], arg)) Console.WriteLine("? " + line);
 			PrintLabels();
+			if (Application.isQuitting) return;
 		}
 	}
 

@@ -54,6 +54,8 @@ public static class Scene
 		"ResultUpObject", "ResultDownObject", "ResultLeftObject", "ResultRightObject",
 		"Popups/CreditPopup", "Popups/CreditPopup/ClosePopupButton", "Popups/HelpPopup", "Popups/LevelUpPopup", "Popups/StageAllClearPopup",
 		"Popups/ResetPopup", "Popups/ResetPopup/ResetButton", "Popups/EXITPopup", "Popups/EXITPopup/EXITButton",
+		"Popups/CreditPopup/CreditLabel", "Popups/HelpPopup/HelpLabel", "Popups/HelpPopup/ClosePopupButton", "Popups/ResetPopup/ResetLable",
+		"Popups/ResetPopup/ClosePopupButton", "Popups/EXITPopup/EXITLable", "Popups/EXITPopup/ClosePopupButton",
 		"Popups/ProloguePopup", "Popups/ProloguePopup/SkipButton", "Popups/BossPrologPopup", "Popups/AirforcePrologPopup",
 		"Popups/MinePrologPopup", "Popups/ParaPrologPopup", "Popups/WirePrologPopup", "Popups/IndicatorPanel",
 		"Popups/LabelPopup: UI_LabelPopup", "Popups/LabelPopup/WarningLabel1: UILabel", "Popups/LabelPopup/WarningBackLabel1: UILabel",

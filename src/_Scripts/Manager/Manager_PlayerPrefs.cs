@@ -1143,9 +1143,9 @@ public class Manager_PlayerPrefs : MonoBehaviour
 
 	private void SaveInstansing()
 	{
-		PlayerData.SetInt("OptionSound", 1);
-		PlayerData.SetInt("OptionEffect", 1);
-		PlayerData.SetInt("OptionShadow", 1);
+		SoundSetInt();
+		EffectSetInt();
+		ShadowSetInt();
 
 		PlayerData.SetInt("FreeGiftTime", (int)FreeGiftTime);
 
