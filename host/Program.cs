@@ -62,6 +62,14 @@ public static class Program
 				Input.PressKey(key);
 				Engine.Step();
 				return true;
+			case "select":
+				string[] pick = arg.Split(new[] { ' ' }, 2);
+				GameObject listObject = GameObject.Find(pick[0]);
+				UIPopupList list = listObject == null ? null : listObject.GetComponent<UIPopupList>();
+				if (list == null || pick.Length < 2 || !list.items.Contains(pick[1].Trim())) return false;
+				list.value = pick[1].Trim();   // NGUI fires onChange when the choice changes
+				Engine.Step();
+				return true;
 			case "wait":
 				float seconds;
 				if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) return false;

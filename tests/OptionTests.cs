@@ -1,4 +1,4 @@
-// Job 16: the option panel (sound, effects, reset, popups) and the exit popup.
+// Jobs 16 and 17: the option panel (sound, effects, reset, popups), the exit popup, and the language choice.
 using UnityEngine;
 using Xunit;
 
@@ -32,5 +32,22 @@ public class OptionTests
 		Assert.Equal("0", Start.Label("BestScoreLabel"));
 		Assert.Equal(1, PlayerData.GetInt("NowStage"));
 		Assert.Equal(Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY, Manager_PlayerPrefs.Instance.Difficulty);
+	}
+
+	[Fact]
+	public void TheChosenLanguageIsKeptAfterARestart()
+	{
+		string prefs = Start.NewPrefsFolder();
+		Start.Game(prefs);
+		Program.Command("touch", "OptionButton");
+		string other = Localization.knownLanguages[1];
+		Assert.True(Program.Command("select", "LanguageSelection " + other));
+		Assert.Equal(other, Localization.language);
+		Engine.Quit();
+
+		Start.Game(prefs);
+		Assert.Equal(other, Localization.language);
+		Program.Command("touch", "OptionButton");
+		Assert.Equal(other, GameObject.Find("LanguageSelection").GetComponent<UIPopupList>().value);
 	}
 }
