@@ -55,7 +55,7 @@ public static class Scene
 		"Popups/CreditPopup", "Popups/CreditPopup/ClosePopupButton", "Popups/HelpPopup", "Popups/LevelUpPopup", "Popups/StageAllClearPopup",
 		"Popups/ResetPopup", "Popups/ResetPopup/ResetButton", "Popups/EXITPopup", "Popups/EXITPopup/EXITButton",
 		"Popups/CreditPopup/CreditLabel", "Popups/HelpPopup/HelpLabel", "Popups/HelpPopup/ClosePopupButton", "Popups/ResetPopup/ResetLable",
-		"Popups/ResetPopup/ClosePopupButton", "Popups/EXITPopup/EXITLable", "Popups/EXITPopup/ClosePopupButton",
+		"Popups/ResetPopup/ClosePopupButton", "Popups/EXITPopup/EXITLable", "Popups/EXITPopup/ClosePopupButton", "Popups/CreditPopup!", "Popups/HelpPopup!",
 		"Popups/ProloguePopup", "Popups/ProloguePopup/SkipButton", "Popups/BossPrologPopup", "Popups/AirforcePrologPopup",
 		"Popups/MinePrologPopup", "Popups/ParaPrologPopup", "Popups/WirePrologPopup", "Popups/IndicatorPanel",
 		"Popups/LabelPopup: UI_LabelPopup", "Popups/LabelPopup/WarningLabel1: UILabel", "Popups/LabelPopup/WarningBackLabel1: UILabel",
