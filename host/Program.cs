@@ -32,7 +32,7 @@ public static class Program
 		switch (verb)
 		{
 			case "touch":
-				GameObject button = GameObject.Find(arg);
+				GameObject button = Find(arg);
 				if (button == null) return false;
 				button.SendMessage("OnClick");
 				Engine.Run(0.2f);   // a finger's pace: the game ignores a click within 0.15 s of the last
@@ -68,6 +68,14 @@ public static class Program
 				return true;
 		}
 		return false;
+	}
+
+	// The active object NAME; "NAME N" is the Nth active object of that name, for a list whose rows share their names.
+	static GameObject Find(string arg)
+	{
+		int space = arg.LastIndexOf(' '), n;
+		if (space < 0 || !int.TryParse(arg.Substring(space + 1), out n)) return GameObject.Find(arg);
+		return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(o => o.name == arg.Substring(0, space)).Skip(n - 1).FirstOrDefault();
 	}
 
 	// The labels on screen whose text changed since the last look, as "NAME: text".

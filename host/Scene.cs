@@ -33,6 +33,21 @@ public static class Scene
 		"MenuPanel/MenuLeftObject/FreeGift/RotateSprite", "MenuPanel/MenuLeftObject/FreeGift/RotateButton",
 		"MenuPanel/MenuLeftObject/FreeGift/CoinAnimPanel", "MenuPanel/MenuLeftObject/VideoButton", "MenuPanel/MenuLeftObject/EarntCoinButton",
 		"MenuPanel/MenuLeftObject/VideoButton/LableADTime: UILabel UI_Label", "MenuPanel/MenuLeftObject/VideoButton/SpriteMovie", "MenuPanel/MenuLeftObject/VideoButton/SpriteCarrot",
+		"GaragePanel!: UIPanel UI_GarageTank", "GaragePanel/GarageNameLabel", "GaragePanel/Tanks: UI_GarageTankPosition", "GaragePanel/Tanks/MoveObject",
+		"GaragePanel/Tanks/MoveObject/BuySlotButton", "GaragePanel/Tanks/MoveObject/BuySlotButton/BuySlotCostLable",
+		"GaragePanel/TankSelectButton", "GaragePanel/CustomizingButton", "GaragePanel/UpgradeSelectButton", "GaragePanel/BackMenuButton",
+		"CustomizingPanel!: UIPanel UI_Customizing", "CustomizingPanel/BackGarageButton",
+		"CustomizingPanel/CustomizingBodyButton", "CustomizingPanel/CustomizingTurret1Button", "CustomizingPanel/CustomizingTurret2Button",
+		"CustomizingPanel/CustomizingTurret3Button", "CustomizingPanel/CustomizingCommanderButton", "CustomizingPanel/CustomizingMachineGun1Button",
+		"CustomizingPanel/CustomizingFlag1Button", "CustomizingPanel/CustomizingFlag2Button", "CustomizingPanel/CustomizingFlag3Button",
+		"CustomizingPanel/CustomizingBodyButton/Sprite", "CustomizingPanel/CustomizingTurret1Button/Sprite", "CustomizingPanel/CustomizingTurret2Button/Sprite",
+		"CustomizingPanel/CustomizingTurret3Button/Sprite", "CustomizingPanel/CustomizingCommanderButton/Sprite", "CustomizingPanel/CustomizingMachineGun1Button/Sprite",
+		"CustomizingPanel/CustomizingFlag1Button/Sprite", "CustomizingPanel/CustomizingFlag2Button/Sprite", "CustomizingPanel/CustomizingFlag3Button/Sprite",
+		"EquipPanel!: UIPanel UI_Equip", "EquipPanel/BackCustomizingButton",
+		"UpgradeSelectPanel!: UIPanel UI_Upgrade", "UpgradeSelectPanel/BackGarageButton",
+		"UpgradePanel!", "UpgradePanel/UpgradeNameLabel", "UpgradePanel/BackUpgradeButton",
+		"UpgradePanel/UpgradeArmorButton", "UpgradePanel/UpgradeHPButton", "UpgradePanel/UpgradeDamageButton", "UpgradePanel/UpgradeRangeButton", "UpgradePanel/UpgradeRateOfFireButton",
+		"UpgradePanel/UpgradeArmorCostLabel", "UpgradePanel/UpgradeHPCostLabel", "UpgradePanel/UpgradeDamageCostLabel", "UpgradePanel/UpgradeRangeCostLabel", "UpgradePanel/UpgradeRateOfFireCostLabel",
 		"GameInfoPanel", "WaveObject", "WaveObject/WaveLabel: UILabel",
 		"SkillPanel", "SkillPanel/SkillUpObject", "SkillPanel/SkillDownObject", "SkillPanel/SkillLeftObject", "SkillPanel/SkillRightObject",
 		"SkillPanel/SkillUpObject/ScoreLabel", "SkillPanel/SkillUpObject/HPLabel", "SkillPanel/SkillUpObject/DefanceLabel",
@@ -59,6 +74,24 @@ public static class Scene
 		"Popups/LabelPopup: UI_LabelPopup", "Popups/LabelPopup/WarningLabel1: UILabel", "Popups/LabelPopup/WarningBackLabel1: UILabel",
 		"Popups/LabelPopup/WarningLabel2: UILabel", "Popups/LabelPopup/WarningBackLabel2: UILabel",
 		"Popups/LabelPopup/WarningLabel3: UILabel", "Popups/LabelPopup/WarningBackLabel3: UILabel",
+		"Popups/SellPopup!", "Popups/SellPopup/SellNameNameLabel", "Popups/SellPopup/SellCostLabel", "Popups/SellPopup/FinalSellButton",
+	};
+
+	// The editor's wiring of the buttons that show and hide panels (NGUI's UIButtonActivate), "button: panel -panel" (shown, hidden);
+	// a button path under Prefabs/2D/ is a list row's button.
+	static readonly string[] Activate = {
+		"MenuPanel/MenuDownObject/GarageButton: GaragePanel -MenuDownObject -MenuLeftObject",
+		"GaragePanel/BackMenuButton: MenuDownObject MenuLeftObject -GaragePanel",
+		"GaragePanel/CustomizingButton: CustomizingPanel -GaragePanel", "GaragePanel/UpgradeSelectButton: UpgradeSelectPanel -GaragePanel",
+		"CustomizingPanel/BackGarageButton: GaragePanel -CustomizingPanel", "UpgradeSelectPanel/BackGarageButton: GaragePanel -UpgradeSelectPanel",
+		"CustomizingPanel/CustomizingBodyButton: EquipPanel -CustomizingPanel", "CustomizingPanel/CustomizingTurret1Button: EquipPanel -CustomizingPanel",
+		"CustomizingPanel/CustomizingTurret2Button: EquipPanel -CustomizingPanel", "CustomizingPanel/CustomizingTurret3Button: EquipPanel -CustomizingPanel",
+		"CustomizingPanel/CustomizingCommanderButton: EquipPanel -CustomizingPanel", "CustomizingPanel/CustomizingMachineGun1Button: EquipPanel -CustomizingPanel",
+		"CustomizingPanel/CustomizingFlag1Button: EquipPanel -CustomizingPanel", "CustomizingPanel/CustomizingFlag2Button: EquipPanel -CustomizingPanel",
+		"CustomizingPanel/CustomizingFlag3Button: EquipPanel -CustomizingPanel", "EquipPanel/BackCustomizingButton: CustomizingPanel -EquipPanel",
+		"Prefabs/2D/UpgrageButton/UpgradeButton: UpgradePanel -UpgradeSelectPanel", "UpgradePanel/BackUpgradeButton: UpgradeSelectPanel -UpgradePanel",
+		"Prefabs/2D/EquitScroll/SellButton: SellPopup", "Prefabs/2D/FlagScroll/SellButton: SellPopup", "Prefabs/2D/CommanderScroll/SellButton: SellPopup",
+		"Popups/SellPopup/FinalSellButton: -SellPopup",
 	};
 
 	// The skill and item buttons' insides (UI_Skillprogress, UI_ItemCoolTimeProgress FindChild them).
@@ -114,6 +147,7 @@ public static class Scene
 		("Pt_By_1001", Join("Parts_Body MeshRenderer", "Bone_Tank/TurretPoint", "Bone_Tank/GunPoint1", "Bone_Tank/GunPoint2", "Bone_Tank/GunPoint3",
 			"Bone_Tank/FlagPoint1", "Bone_Tank/FlagPoint2", "Bone_Tank/FlagPoint3")),
 		("Pt_Tr_2001", Join("MeshRenderer", "TurretPoint", Aimed)),
+		("Pt_Tr_2002", Join("MeshRenderer", "TurretPoint", Aimed)),
 		("Pt_Mg_3001", Join("MeshRenderer", Aimed)),
 		("Pt_Fl_4001", Join("LookTarget MeshRenderer")),
 		("Pt_Cd_001", Join("Commander")),
@@ -122,13 +156,13 @@ public static class Scene
 	static readonly string[] Ui2D = {
 		"HPBar: UI_FollowTarget | HPbarSprite: UIProgressBar | DefancebarSprite: UIProgressBar",
 		"HitLabel: UI_HitLable UILabel",
-		"EquitScroll: UI_EquipInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton",
-		"FlagScroll: UI_EquipInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton",
-		"CommanderScroll: UI_EquipInfo | CommanderNameLabel | RankLabel | CommanderInfoLabel | CommanderSprite | NationalSprite | EquitButton | IsEquipLabel | SellButton"
+		"EquitScroll: UI_EquipInfo UI_ItemInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton",
+		"FlagScroll: UI_EquipInfo UI_ItemInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton",
+		"CommanderScroll: UI_EquipInfo UI_ItemInfo | CommanderNameLabel | RankLabel | CommanderInfoLabel | CommanderSprite | NationalSprite | EquitButton | IsEquipLabel | SellButton"
 			+ " | UpgrageInfoSprite/Skill1InfoButton | UpgrageInfoSprite/Skill2InfoButton | UpgrageInfoSprite/Skill3InfoButton | UpgrageInfoSprite/Skill4InfoButton | UpgrageInfoSprite/Skill5InfoButton",
 		"ItemIndexSprite: UI_ItemInfo | ItemLabel | ItemSprite | ItemExtraLabel | ItemEquipSprite | CommanderStatusLabel | ItemBuyButton: UI_CommanderItemIndex"
 			+ " | ItemBuyButton/ItemCostLabel | ItemBuyButton/ItemSprite | ItemInfoPanelButton | ItemInfoPanelButton/ItemInfoNameLabel | ItemInfoPanelButton/ItemInfoDescLabel",
-		"UpgrageButton: UI_Button UISprite BoxCollider | UpgradeNameLabel | UpgrageSprite",
+		"UpgrageButton: UI_EquipInfo | UpgradeButton | UpgradeNameLabel | UpgrageSprite",
 	};
 
 	static readonly string[] Effects = { "Beam", "Boss_Attack", "Toon_Sorry_01_PS_M", "Ef_guard", "Ef_Score_Blue", "Ef_Score_Orange", "Ef_Score_Yellow", "Ef_Score_Red",
@@ -165,6 +199,13 @@ public static class Scene
 
 		Place();
 		Wire(named, named.Values);
+		foreach (string row in Activate)
+			foreach (string target in row.Substring(row.IndexOf(':') + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+			{
+				UIButtonActivate wiring = Button(ui.transform, row.Split(':')[0]).gameObject.AddComponent<UIButtonActivate>();
+				wiring.target = named[target.TrimStart('-')];
+				wiring.state = !target.StartsWith("-");
+			}
 		Engine.EndScene();
 	}
 
@@ -207,6 +248,24 @@ public static class Scene
 		ngui.GarageCamera = named["GarageCamera"].GetComponent<Camera>();
 		ngui.uitween = named[UiRoot].GetComponent<UI_Tween>();
 		named["UnitPick"].GetComponent<UnitPick>().TargetingObject = named["TargetingObject"].GetComponent<TargetFallow>();
+
+		// The garage's 5 tank slots (Manager_PlayerPrefs.localTank); each slot's Tank_Player only holds its parts, as Manager_Instance.SetSlot expects.
+		UI_GarageTank garage = named["GaragePanel"].GetComponent<UI_GarageTank>();
+		garage.GarageList = new GameObject[5];
+		for (int i = 0; i < garage.GarageList.Length; i++)
+		{
+			garage.GarageList[i] = Make(named["MoveObject"].transform, "GarageTank" + i + ": Tank_Player");
+			garage.GarageList[i].GetComponent<Tank_Player>().enabled = false;
+			garage.GarageList[i].transform.localPosition = new Vector3(390f * i, 0f, 0f);
+			Make(garage.GarageList[i].transform, "TankNameLabel");
+		}
+	}
+
+	static Transform Button(Transform ui, string path)
+	{
+		if (!path.StartsWith("Prefabs/")) return ui.Find(path);
+		string[] part = path.Split(new[] { '/' }, 4);
+		return ((GameObject)Resources.Load(part[0] + "/" + part[1] + "/" + part[2])).transform.Find(part[3]);
 	}
 
 	static void Prefab(string path, string[] parts, string tag, int layer)

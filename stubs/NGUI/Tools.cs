@@ -1,4 +1,4 @@
-// Stand-in for NGUI's EventDelegate, TweenPosition, NGUITools and Localization.
+// Stand-in for NGUI's EventDelegate, TweenPosition, UIButtonActivate, NGUITools and Localization.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,6 +45,15 @@ public class TweenPosition : MonoBehaviour
 		transform.localPosition = Vector3.Lerp(from, to, elapsed / duration);
 		if (elapsed >= duration) enabled = false;
 	}
+}
+
+// The editor's wiring of a button: a click shows (state true) or hides its target.
+public class UIButtonActivate : MonoBehaviour
+{
+	public GameObject target;
+	public bool state = true;
+
+	void OnClick() { if (target != null) target.SetActive(state); }
 }
 
 public static class NGUITools

@@ -135,31 +135,31 @@ public class Manager_PlayerPrefs : MonoBehaviour
 	}
 
 	#region Tank 내용 NewTank
-	public void NewTankIndex(){
-		localTank[0].EquitBody = SearchItemIndex();
+	public void NewTankIndex(int index = 0){
+		localTank[index].EquitBody = SearchItemIndex();
 		EquititemSet("Item_Pt_By1001");
-		localTank[0].EquitTurret1 = SearchItemIndex();
+		localTank[index].EquitTurret1 = SearchItemIndex();
 		EquititemSet("Item_Pt_Tr2001");
 
-		localTank[0].EquitTurret2 = -1;
-		localTank[0].EquitTurret3 = -1;
-		localTank[0].EquitTurret4 = -1;
-		localTank[0].EquitTurret5 = -1;
+		localTank[index].EquitTurret2 = -1;
+		localTank[index].EquitTurret3 = -1;
+		localTank[index].EquitTurret4 = -1;
+		localTank[index].EquitTurret5 = -1;
 
-		localTank[0].EquitCommander = SearchCommanderIndex();
+		localTank[index].EquitCommander = SearchCommanderIndex();
 		CommanderSet("Item_Pt_Cd00001", null, 0, "Skill_00001", 1, null, 1, null, 1, null, 1, null, 1, "N/A");
 
-		localTank[0].EquitMachineGun1 = -1;
-		localTank[0].EquitMachineGun2 = -1;
-		localTank[0].EquitMachineGun3 = -1;
+		localTank[index].EquitMachineGun1 = -1;
+		localTank[index].EquitMachineGun2 = -1;
+		localTank[index].EquitMachineGun3 = -1;
 
-		localTank[0].EquitFlag1 = SearchItemIndex();
+		localTank[index].EquitFlag1 = SearchItemIndex();
 		EquititemSet("Item_Pt_Fl4001");
 
-		localTank[0].EquitFlag2 = -1;
-		localTank[0].EquitFlag3 = -1;
+		localTank[index].EquitFlag2 = -1;
+		localTank[index].EquitFlag3 = -1;
 
-		localTank[0].IsAble = true;
+		localTank[index].IsAble = true;
 	}
 	#endregion
 	#region LoadTank

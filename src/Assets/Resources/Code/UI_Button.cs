@@ -220,6 +220,8 @@ public class UI_Button : MonoBehaviour {
 		}
 		// 업그레이드 메뉴 전용 버튼		
 		else if( gameObject.name == "UpgradeButton" ) {
+			Manager_PlayerPrefs.SelectItemIndex = transform.parent.GetComponent<UI_EquipInfo>().ItemInfoindex;
+			Manager_PlayerPrefs.Instance.UpgradeRangeSet();
 			Manager_Instance.Instance.manager_ngui.Upgrade();
 		}
 		else if( gameObject.name == "CustomizingButton" ) {
@@ -733,6 +735,9 @@ public class UI_Button : MonoBehaviour {
 			}
 			UI_GarageTank.IsSetSelectTank = true;
 			transform.parent.parent.GetComponent<UI_Equip>().EquitChange();
+		}
+		else if( gameObject.name == "SellButton" ) {
+			Manager_PlayerPrefs.SelectItemIndex = transform.parent.GetComponent<UI_EquipInfo>().ItemInfoindex;
 		}
 		// 팝업 안의 판매 버튼
 		else if( gameObject.name == "FinalSellButton" ) {

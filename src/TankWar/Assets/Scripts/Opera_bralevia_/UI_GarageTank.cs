@@ -165,7 +165,7 @@ public class UI_GarageTank : MonoBehaviour {
 			if (!Manager_PlayerPrefs.Instance.localTank[i].IsAble) 
 			{
 				GarageList[i].SetActive(true);
-				Manager_PlayerPrefs.Instance.localTank[i].IsAble = true;
+				Manager_PlayerPrefs.Instance.NewTankIndex(i);
 				IsTankposition1 = true;
 				break;
 			}
