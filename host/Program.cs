@@ -11,6 +11,7 @@ public static class Program
 
 	public static void Main()
 	{
+		Environment.SetEnvironmentVariable("TANK_RANKING_ADDRESS", Environment.GetEnvironmentVariable("TANK_RANKING_ADDRESS") ?? "http://127.0.0.1:10004/");
 		Scene.Build();
 		Engine.Run(3f);
 		PrintLabels();

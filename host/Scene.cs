@@ -18,6 +18,7 @@ public static class Scene
 		"UnitPick: UnitPick", "UnitPick/TargetingObject: TargetFallow", "UnitPick/TouchLine",
 		"Ground: StageScroll MeshRenderer MoveEffect", "Ground/Effect1", "Ground/Effect2", "Ground/Effect3",
 		"UnitSpawn: SpawnInfo", "UnitSpawn/AllyAirList", "UnitSpawn/EnemyAirList1", "UnitSpawn/EnemyAirList2",
+		"GameCenter: GameCenter",
 	};
 
 	static readonly string[] Ui = {

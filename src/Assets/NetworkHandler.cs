@@ -5,7 +5,7 @@ using System;
 
 public class NetworkHandler : MonoBehaviour
 {
-    const string m_Address = "http://203.0.113.8:10004/";
+    static string m_Address { get { return Environment.GetEnvironmentVariable("TANK_RANKING_ADDRESS") ?? "http://203.0.113.8:10004/"; } }
     const int m_DefineDeviceUniqueIdLength = 128;
 
     static GameObject m_ManagerGameObject = null;

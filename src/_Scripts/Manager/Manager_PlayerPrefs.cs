@@ -1405,6 +1405,7 @@ public class Manager_PlayerPrefs : MonoBehaviour
 
 	public void RequestBestScore()
 	{
+		NetworkHandler.GetInstance().RequestGetMyRanking(GetMyRanking);
 	}
 
 	public void GetMyRanking(ResponseGetMyRanking _res)
@@ -1414,6 +1415,7 @@ public class Manager_PlayerPrefs : MonoBehaviour
 
 	public void RequestInsertScore(int _score)
 	{
+		NetworkHandler.GetInstance().RequestRankingInsert(_score, InsertScore);
 	}
 
 	public void InsertScore(ResponseRankingInsert _res)
