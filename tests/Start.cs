@@ -22,6 +22,7 @@ static class Start
 	public static void Game(string prefs, float seconds = 2f)
 	{
 		Environment.SetEnvironmentVariable("TANK_PREFS_DIR", prefs);
+		Environment.SetEnvironmentVariable("TANK_RANKING_ADDRESS", Environment.GetEnvironmentVariable("TANK_RANKING_ADDRESS") ?? "http://127.0.0.1:9/");
 		Engine.Reset();
 		UnityEngine.Random.InitState(1);
 		ClearGameStatics();
