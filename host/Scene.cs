@@ -28,10 +28,10 @@ public static class Scene
 		"MenuPanel/MenuDownObject/PlayButton", "MenuPanel/MenuDownObject/InstancePlayButton", "MenuPanel/MenuDownObject/GarageButton",
 		"MenuPanel/MenuDownObject/ArsenalButton", "MenuPanel/MenuDownObject/ShopButton", "MenuPanel/MenuDownObject/OptionButton",
 		"MenuPanel/MenuDownObject/RankingButton", "MenuPanel/MenuDownObject/ShareButton",
-		"MenuPanel/MenuLeftObject/FreeGift: UI_FreeGift", "MenuPanel/MenuLeftObject/FreeGift/FreeGiftButton",
+		"MenuPanel/MenuLeftObject/FreeGift: UI_FreeGift", "MenuPanel/MenuLeftObject/FreeGift/FreeGiftSprite/FreeGiftButton",
 		"MenuPanel/MenuLeftObject/FreeGift/FreeGiftSprite", "MenuPanel/MenuLeftObject/FreeGift/EarnSprite",
 		"MenuPanel/MenuLeftObject/FreeGift/RotateSprite", "MenuPanel/MenuLeftObject/FreeGift/RotateButton",
-		"MenuPanel/MenuLeftObject/FreeGift/CoinAnimPanel", "MenuPanel/MenuLeftObject/VideoButton", "MenuPanel/MenuLeftObject/EarntCoinButton",
+		"MenuPanel/MenuLeftObject/FreeGift/CoinAnimPanel", "MenuPanel/MenuLeftObject/FreeGift/CoinAnimPanel/GiftCoinLabel!: UILabel", "MenuPanel/MenuLeftObject/VideoButton", "MenuPanel/MenuLeftObject/EarntCoinButton",
 		"MenuPanel/MenuLeftObject/VideoButton/LableADTime: UILabel UI_Label", "MenuPanel/MenuLeftObject/VideoButton/SpriteMovie", "MenuPanel/MenuLeftObject/VideoButton/SpriteCarrot",
 		"GaragePanel!: UIPanel UI_GarageTank", "GaragePanel/GarageNameLabel", "GaragePanel/Tanks: UI_GarageTankPosition", "GaragePanel/Tanks/MoveObject",
 		"GaragePanel/Tanks/MoveObject/BuySlotButton", "GaragePanel/Tanks/MoveObject/BuySlotButton/BuySlotCostLable",
@@ -48,6 +48,19 @@ public static class Scene
 		"UpgradePanel!", "UpgradePanel/UpgradeNameLabel", "UpgradePanel/BackUpgradeButton",
 		"UpgradePanel/UpgradeArmorButton", "UpgradePanel/UpgradeHPButton", "UpgradePanel/UpgradeDamageButton", "UpgradePanel/UpgradeRangeButton", "UpgradePanel/UpgradeRateOfFireButton",
 		"UpgradePanel/UpgradeArmorCostLabel", "UpgradePanel/UpgradeHPCostLabel", "UpgradePanel/UpgradeDamageCostLabel", "UpgradePanel/UpgradeRangeCostLabel", "UpgradePanel/UpgradeRateOfFireCostLabel",
+		"ArsenalPanel!", "ArsenalPanel/ArsenalBodySprite: UI_Button UISprite", "ArsenalPanel/ArsenalTurretSprite: UI_Button UISprite",
+		"ArsenalPanel/ArsenalGunSprite: UI_Button UISprite", "ArsenalPanel/ArsenalFlagSprite: UI_Button UISprite", "ArsenalPanel/BackMenuButton",
+		"ArsenalPartsPanel!: UIPanel UI_Arsenal", "ArsenalPartsPanel/BackArsenalButton", "ArsenalPartsPanel/ArsenalWeaponCountLabel",
+		"ArsenalPartsPanel/ArsenalMakingPanel: UI_ArsenalMakingPanel", "ArsenalPartsPanel/ArsenalMakingPanel/ArsenalSelectSprite", "ArsenalPartsPanel/ArsenalMakingPanel/ArsenalSelectLabel",
+		"ArsenalPartsPanel/ArsenalMakingPanel/ArsenalSelectInfoLabel", "ArsenalPartsPanel/ArsenalMakingPanel/ArsenalWaltLabel", "ArsenalPartsPanel/ArsenalMakingPanel/ArsenalInstanceButton",
+		"ArsenalPartsPanel/ArsenalMakingPanel/ArsenalInstanceButton/ArsenalInstanceCostLabel", "ArsenalPartsPanel/ArsenalMakingPanel/ArsenalMakingProgress: UI_ArsenalProgress UIProgressBar UISprite",
+		"ArsenalPartsPanel/ArsenalMakingPanel/ArsenalMakingProgress/ArsenalMakingTimeLabel",
+		"ShopPanel!", "ShopPanel/CoinLabel", "ShopPanel/ItemMenuButton", "ShopPanel/CommanderMenuButton", "ShopPanel/BackMenuButton",
+		"CommanderPanel!", "CommanderPanel/CommanderReflashButton", "CommanderPanel/CommanderReflashButton/ReflashCostLabel",
+		"CommanderPanel/Commando1Button: UISprite UI_Commander", "CommanderPanel/Commando1Button/CommandoNameLabel: UILabel", "CommanderPanel/Commando1Button/CommandoSprite", "CommanderPanel/Commando1Button/StarSprite",
+		"CommanderPanel/Commando2Button: UISprite UI_Commander", "CommanderPanel/Commando2Button/CommandoNameLabel: UILabel", "CommanderPanel/Commando2Button/CommandoSprite", "CommanderPanel/Commando2Button/StarSprite",
+		"CommanderPanel/Commando3Button: UISprite UI_Commander", "CommanderPanel/Commando3Button/CommandoNameLabel: UILabel", "CommanderPanel/Commando3Button/CommandoSprite", "CommanderPanel/Commando3Button/StarSprite",
+		"CommanderPanel/Commando4Button: UISprite UI_Commander", "CommanderPanel/Commando4Button/CommandoNameLabel: UILabel", "CommanderPanel/Commando4Button/CommandoSprite", "CommanderPanel/Commando4Button/StarSprite",
 		"GameInfoPanel", "WaveObject", "WaveObject/WaveLabel: UILabel",
 		"SkillPanel", "SkillPanel/SkillUpObject", "SkillPanel/SkillDownObject", "SkillPanel/SkillLeftObject", "SkillPanel/SkillRightObject",
 		"SkillPanel/SkillUpObject/ScoreLabel", "SkillPanel/SkillUpObject/HPLabel", "SkillPanel/SkillUpObject/DefanceLabel",
@@ -56,7 +69,7 @@ public static class Scene
 		"SkillPanel/SkillRightObject/Items: UI_ItemCoolTimeProgress",
 		"SkillPanel/BossObject", "SkillPanel/BossHPObject", "SkillPanel/BossWarningObject: UISprite", "SkillPanel/WarningUpObject", "SkillPanel/WarningDownObject",
 		"SkillPanel/BossHPObject/BossNameLable", "SkillPanel/BossHPObject/BossHPLable",
-		"ItemPanel", "ItemPanel/ItemRightObject",
+		"ItemPanel", "ItemPanel/ItemRightObject", "ItemPanel/ItemRightObject/ItemScrollPanel: UIPanel UI_Item",
 		"OptionPanel", "OptionPanel/OptionUpObject", "OptionPanel/OptionDownObject", "OptionPanel/OptionLeftObject", "OptionPanel/OptionRightObject",
 		"OptionPanel/OptionDownObject/SoundButton", "OptionPanel/OptionDownObject/EffectButton", "OptionPanel/OptionDownObject/OpenResetButton",
 		"OptionPanel/OptionDownObject/CreditsButton", "OptionPanel/OptionDownObject/HelpButton", "OptionPanel/OptionDownObject/BackOptionButton",
@@ -94,6 +107,12 @@ public static class Scene
 		"Prefabs/2D/UpgrageButton/UpgradeButton: UpgradePanel -UpgradeSelectPanel", "UpgradePanel/BackUpgradeButton: UpgradeSelectPanel -UpgradePanel",
 		"Prefabs/2D/EquitScroll/SellButton: SellPopup", "Prefabs/2D/FlagScroll/SellButton: SellPopup", "Prefabs/2D/CommanderScroll/SellButton: SellPopup",
 		"Popups/SellPopup/FinalSellButton: -SellPopup",
+		"MenuPanel/MenuDownObject/ArsenalButton: ArsenalPanel -MenuDownObject -MenuLeftObject", "ArsenalPanel/BackMenuButton: MenuDownObject MenuLeftObject -ArsenalPanel",
+		"ArsenalPanel/ArsenalBodySprite: ArsenalPartsPanel -ArsenalPanel", "ArsenalPanel/ArsenalTurretSprite: ArsenalPartsPanel -ArsenalPanel",
+		"ArsenalPanel/ArsenalGunSprite: ArsenalPartsPanel -ArsenalPanel", "ArsenalPanel/ArsenalFlagSprite: ArsenalPartsPanel -ArsenalPanel",
+		"ArsenalPartsPanel/BackArsenalButton: ArsenalPanel -ArsenalPartsPanel",
+		"MenuPanel/MenuDownObject/ShopButton: ShopPanel -MenuDownObject -MenuLeftObject", "ShopPanel/BackMenuButton: MenuDownObject MenuLeftObject -ShopPanel -CommanderPanel",
+		"ShopPanel/ItemMenuButton: -CommanderPanel", "ShopPanel/CommanderMenuButton: CommanderPanel -ItemPanel",
 	};
 
 	// The skill and item buttons' insides (UI_Skillprogress, UI_ItemCoolTimeProgress FindChild them).
@@ -162,7 +181,8 @@ public static class Scene
 		"FlagScroll: UI_EquipInfo UI_ItemInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton",
 		"CommanderScroll: UI_EquipInfo UI_ItemInfo | CommanderNameLabel | RankLabel | CommanderInfoLabel | CommanderSprite | NationalSprite | EquitButton | IsEquipLabel | SellButton"
 			+ " | UpgrageInfoSprite/Skill1InfoButton | UpgrageInfoSprite/Skill2InfoButton | UpgrageInfoSprite/Skill3InfoButton | UpgrageInfoSprite/Skill4InfoButton | UpgrageInfoSprite/Skill5InfoButton",
-		"ItemIndexSprite: UI_ItemInfo | ItemLabel | ItemSprite | ItemExtraLabel | ItemEquipSprite | CommanderStatusLabel | ItemBuyButton: UI_CommanderItemIndex"
+		"ArsenalScroll: UI_ItemInfo | ArsenalNameLabel: UILabel UI_Label | TierLabel: UILabel UI_Label | ArsenalInfoLabel: UILabel UI_Label | ArsenalBuyButton",
+		"ItemIndexSprite: UI_ItemInfo | ItemLabel | ItemSprite | ItemExtraLabel | ItemEquipSprite | CommanderStatusLabel | ItemBuyButton: UI_Button UISprite UI_CommanderItemIndex"
 			+ " | ItemBuyButton/ItemCostLabel | ItemBuyButton/ItemSprite | ItemInfoPanelButton | ItemInfoPanelButton/ItemInfoNameLabel | ItemInfoPanelButton/ItemInfoDescLabel",
 		"UpgrageButton: UI_EquipInfo | UpgradeButton | UpgradeNameLabel | UpgrageSprite",
 	};
@@ -250,6 +270,7 @@ public static class Scene
 		ngui.GarageCamera = named["GarageCamera"].GetComponent<Camera>();
 		ngui.uitween = named[UiRoot].GetComponent<UI_Tween>();
 		named["UnitPick"].GetComponent<UnitPick>().TargetingObject = named["TargetingObject"].GetComponent<TargetFallow>();
+		named["FreeGift"].GetComponent<UI_FreeGift>().CoinLabel = named["GiftCoinLabel"].GetComponent<UILabel>();
 
 		// The garage's 5 tank slots (Manager_PlayerPrefs.localTank); each slot's Tank_Player only holds its parts, as Manager_Instance.SetSlot expects.
 		UI_GarageTank garage = named["GaragePanel"].GetComponent<UI_GarageTank>();

@@ -572,6 +572,20 @@ public class Manager_PlayerPrefs : MonoBehaviour
 	public int NextFreeGiftRate;
 	public void FreeGiftSet()
 	{
+		CSVParser_Freegift_TB.Freegift_TB Gift = default(CSVParser_Freegift_TB.Freegift_TB);
+		foreach (CSVParser_Freegift_TB.Freegift_TB Row in Manager_CSV.Instance.CSVParser_Freegift_TB._DataMap.Values)
+			if (Row.PlayCount <= TotalGameCount)
+				Gift = Row;
+		FreeGiftTime = Gift.Time;
+		int[] Coin = { Gift.Coin1_min, Gift.Coin1_Max, Gift.Coin1_Rate, Gift.Coin2_min, Gift.Coin2_Max, Gift.Coin2_Rate, Gift.Coin3_min, Gift.Coin3_Max, Gift.Coin3_Rate,
+			Gift.Coin4_min, Gift.Coin4_Max, Gift.Coin4_Rate, Gift.Coin5_min, Gift.Coin5_Max, Gift.Coin5_Rate };
+		int Rate = Random.Range(0, Coin[2] + Coin[5] + Coin[8] + Coin[11] + Coin[14]);
+		for (int i = 0; i < Coin.Length; i += 3)
+			if ((Rate -= Coin[i + 2]) < 0)
+			{
+				NextFreeGiftRate = Random.Range(Coin[i], Coin[i + 1] + 1);
+				break;
+			}
 	}
 	public void FreeGift(int GetCoin)
 	{
@@ -1423,6 +1437,23 @@ public class Manager_PlayerPrefs : MonoBehaviour
 
 	private void Update()
 	{
+		if (FreeGiftTime > 0)
+			FreeGiftTime -= Time.deltaTime;
+		ArsenalMakingBodyName = ArsenalMade(ArsenalMakingBodyName, ref ArsenalMakingBodyTime);
+		ArsenalMakingTurretName = ArsenalMade(ArsenalMakingTurretName, ref ArsenalMakingTurretTime);
+		ArsenalMakingMachineGunName = ArsenalMade(ArsenalMakingMachineGunName, ref ArsenalMakingMachineGunTime);
+		ArsenalMakingFlagName = ArsenalMade(ArsenalMakingFlagName, ref ArsenalMakingFlagTime);
+	}
+
+	// A part whose making time has run out goes to the store.
+	string ArsenalMade(string itemname, ref float makingTime)
+	{
+		if (itemname == null || itemname == string.Empty || (makingTime -= Time.deltaTime) > 0)
+			return itemname;
+		EquititemSet(itemname);
+		makingTime = 0;
+		UI_ArsenalMakingPanel.IsSetMaking = true;
+		return null;
 	}
 
 	#region Process

@@ -65,7 +65,6 @@ public class UI_FreeGift : MonoBehaviour {
 		Vector3 CoinPos =	new	Vector3(-100,440,0);
 		TweenPosition.Begin(CoinLabel.gameObject, 0.3f, CoinPos);
 		yield return new WaitForSeconds(0.3f);
-		Manager_PlayerPrefs.Instance.FreeGift(GetCoins);
 		CoinLabel.gameObject.SetActive(false);
 	}
 }

@@ -44,6 +44,22 @@ public class UI_Arsenal : MonoBehaviour {
 		    TempPartsType = "PartsType_By";
 			break;
 		}
+
+		foreach( CSVParser_Item_TB.Item_TB Item in Manager_CSV.Instance.CSVParser_Item_TB._DataMap.Values )
+		{
+			if( Item.ItemType_Variable2 != TempPartsType )
+				continue;
+			SelectType = Item.ItemType;
+			SelectArsenal = Item.Item_IndexID;
+
+			GameObject Instances = (GameObject)GameObject.Instantiate( Manager_Instance.Instance.LoadPrefab("Prefabs/2D/ArsenalScroll") );
+			Instances.transform.parent = this.transform;
+			Instances.transform.localScale = Vector3.one;
+			TweenPosition.Begin( Instances , 0 , new Vector3( DepthX , 0 , 0 ) );
+			Instances.GetComponent<UI_ItemInfo>().ItemInfo = Item;
+			TempPart.Add( Instances );
+			DepthX += 260;
+		}
 	}
 	
 	void OnDisable () 
