@@ -50,12 +50,16 @@ public static class Scene
 		"ContinuePanel/ContinueCountLabel", "ContinuePanel/ContinueMovieSprite",
 		"PausePanel", "PausePanel/ResultButton", "PausePanel/QuitSprite: UI_Button BoxCollider", "PausePanel/ResumeSoundButton", "PausePanel/ResumeEffectButton",
 		"GameBoardPanel", "GameBoardPanel/GameBoardUpObject", "GameBoardPanel/GameBoardDownObject", "GameBoardPanel/GameBoardLeftObject",
-		"GameBoardPanel/GameBoardRightObject", "GameBoardPanel/GameBoardDownObject/BackBoardButton",
+		"GameBoardPanel/GameBoardRightObject", "GameBoardPanel/GameBoardDownObject/BackBoardButton", "GameBoardPanel/GameBoardDownObject/BackMenuButton",
+		"GameBoardPanel/GameBoardUpObject/LevelProgressLable", "GameBoardPanel/GameBoardLeftObject/ResultCoinProgressLable", "GameBoardPanel/GameBoardLeftObject/ResultKillProgressLable",
 		"ResultUpObject", "ResultDownObject", "ResultLeftObject", "ResultRightObject",
 		"Popups/CreditPopup", "Popups/CreditPopup/ClosePopupButton", "Popups/HelpPopup", "Popups/LevelUpPopup", "Popups/StageAllClearPopup",
 		"Popups/ResetPopup", "Popups/ResetPopup/ResetButton", "Popups/EXITPopup", "Popups/EXITPopup/EXITButton",
-		"Popups/ProloguePopup", "Popups/ProloguePopup/SkipButton", "Popups/BossPrologPopup", "Popups/AirforcePrologPopup",
-		"Popups/MinePrologPopup", "Popups/ParaPrologPopup", "Popups/WirePrologPopup", "Popups/IndicatorPanel",
+		"Popups/ProloguePopup", "Popups/ProloguePopup/SkipButton", "Popups/IndicatorPanel",
+		"Popups/BossPrologPopup/BossPrologLable", "Popups/BossPrologPopup/ClosePopupButton", "Popups/AirforcePrologPopup/AirforcePrologLable",
+		"Popups/AirforcePrologPopup/ClosePopupButton", "Popups/MinePrologPopup/MinePrologLable", "Popups/MinePrologPopup/ClosePopupButton",
+		"Popups/ParaPrologPopup/ParaPrologLable", "Popups/ParaPrologPopup/ClosePopupButton", "Popups/WirePrologPopup/WirePrologLable", "Popups/WirePrologPopup/ClosePopupButton",
+		"Popups/ProloguePopup!", "Popups/BossPrologPopup!", "Popups/AirforcePrologPopup!", "Popups/MinePrologPopup!", "Popups/ParaPrologPopup!", "Popups/WirePrologPopup!",
 		"Popups/LabelPopup: UI_LabelPopup", "Popups/LabelPopup/WarningLabel1: UILabel", "Popups/LabelPopup/WarningBackLabel1: UILabel",
 		"Popups/LabelPopup/WarningLabel2: UILabel", "Popups/LabelPopup/WarningBackLabel2: UILabel",
 		"Popups/LabelPopup/WarningLabel3: UILabel", "Popups/LabelPopup/WarningBackLabel3: UILabel",
@@ -202,6 +206,7 @@ public static class Scene
 		named["EnemyAirList2"].transform.position = new Vector3(10f, 15f, 70f);
 		named["EnemyAirList1"].transform.rotation = named["EnemyAirList2"].transform.rotation = facingTank;
 
+		named[UiRoot].transform.position = new Vector3(5000f, 0f, 0f);   // the UI aside from the battlefield, so its buttons take no shells (UI_Tween allows for its x)
 		Manager_NGUI ngui = named[UiRoot].GetComponent<Manager_NGUI>();
 		ngui.UICamera = named["Camera"].GetComponent<Camera>();
 		ngui.GarageCamera = named["GarageCamera"].GetComponent<Camera>();
