@@ -303,12 +303,12 @@ public class Tank_Player : Tank
             _BulletList[i].firePerSec = _BulletList[i].firePerSec -
                 _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Explosion_Range;
+            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Explosion_Range;
             _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].ContinueTime;
             _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].StatusID;
             _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
+            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Sound_Attack;
+            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Sound_Attack;
 
         }
     }
@@ -389,12 +389,12 @@ public class Tank_Player : Tank
                     Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f;
 
             _BulletList[i].firePerSec = _BulletList[i].firePerSec - _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Explosion_Range;
+            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Explosion_Range;
             _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].ContinueTime;
             _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].StatusID;
             _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
+            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Sound_Attack;
+            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Sound_Attack;
 
 
         }
@@ -479,12 +479,12 @@ public class Tank_Player : Tank
             _BulletList[i].firePerSec = _BulletList[i].firePerSec -
                _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Explosion_Range;
+            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Explosion_Range;
             _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].ContinueTime;
             _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].StatusID;
             _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
+            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Sound_Attack;
+            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Sound_Attack;
 
 
         }
@@ -568,12 +568,12 @@ public class Tank_Player : Tank
             _BulletList[i].firePerSec = _BulletList[i].firePerSec -
                 _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Explosion_Range;
+            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Explosion_Range;
             _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].ContinueTime;
             _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].StatusID;
             _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
+            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Sound_Attack;
+            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Sound_Attack;
 
 
         }
@@ -582,16 +582,38 @@ public class Tank_Player : Tank
 
     public void Gun1Set()
     {
-
+        GunSet(Tank_Gun1, Manager_PlayerPrefs.Instance.NowTankInfo().EquitMachineGun1);
     }
 
     public void Gun2Set()
     {
-
+        GunSet(Tank_Gun2, Manager_PlayerPrefs.Instance.NowTankInfo().EquitMachineGun2);
     }
 
     public void Gun3Set()
     {
+        GunSet(Tank_Gun3, Manager_PlayerPrefs.Instance.NowTankInfo().EquitMachineGun3);
+    }
 
+    // 기관총 : Turret1Set 처럼 MGun_TB 와 업그레이드 (Item_Up_Mg_D6, R7, F8 + 레벨 4자리) 로 설정
+    void GunSet(GameObject Tank_Gun, int EquitMachineGun)
+    {
+        if (EquitMachineGun == -1)
+            return;
+
+        Manager_PlayerPrefs.Equip item = Manager_PlayerPrefs.Instance.Equititem[EquitMachineGun];
+        CSVParser_MGun_TB.MGun_TB mgun = Manager_CSV.Instance.CSVParser_MGun_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[item.name].ItemType_Variable1];
+
+        Turret[] _BulletList = Tank_Gun.GetComponentsInChildren<Turret>();
+        for (int i = 0; i < _BulletList.Length; i++)
+        {
+            _BulletList[i].powerDamage = mgun.Damage + mgun.Damage * Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_D6" + item.Damageupgrade.ToString("0000")].ItemType_Variable1) * 0.01f;
+            _BulletList[i].Range_Min = mgun.Attack_Min;
+            _BulletList[i].Range_Max = mgun.Attack_Max + mgun.Attack_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_R7" + item.Rangeupgrade.ToString("0000")].ItemType_Variable1) * 0.01f);
+            _BulletList[i].firePerSec = mgun.FireRate - mgun.FireRate * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_F8" + item.RateOfFireupgrade.ToString("0000")].ItemType_Variable1) * 0.01f);
+            _BulletList[i].SetFireInvaliTime();
+            _BulletList[i].SoundName1 = mgun.Sound_Attack;
+            _BulletList[i].SoundName2 = mgun.Sound_Attack;
+        }
     }
 }
