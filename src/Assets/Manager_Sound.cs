@@ -279,6 +279,21 @@ public class Manager_Sound : MonoBehaviour
 	
 	public void FireEffectStart(string Effectname)
 	{
+		// 사운드 셋팅이 되어있지 않으면 리턴
+		if(Manager_PlayerPrefs.Instance.OptionEffect == false)
+			return;
+		if(Effectname == "n/a")
+			return;
+		if(audioClipSoundMap.ContainsKey(Effectname))
+		{
+			// 발사음은 발사용 소스를 돌아가며 플레이
+			m_AudioFireClipList[NowSoundClip].PlayOneShot(audioClipSoundMap[Effectname]);
+			NowSoundClip = (NowSoundClip + 1) % MaxSoundClip;
+		}
+		else
+		{
+			print("발사 사운드 로딩 실패 : " + Effectname);
+		}
 	}
 	
 	public void ElseEffectStart(string Effectname)

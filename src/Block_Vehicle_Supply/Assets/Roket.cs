@@ -7,6 +7,7 @@ public class Roket : Bullet
     
 	void OnEnable()
 	{
+        moveDistance = 400f;
 	}
 	
     void Awake()

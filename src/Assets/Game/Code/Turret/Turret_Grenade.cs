@@ -41,6 +41,23 @@ public class Turret_Grenade : Turret
 	// Update is called once per frame
 	void Update ()
     {
+        Collider[] colliders = Physics.OverlapSphere(this.transform.position, this.Range_Max);
+
+        for (int i = 0; i < colliders.Length; i++)
+        {
+            if (colliders[i].gameObject.layer == targetlayer)
+            {
+                if (colliders[i].gameObject.tag == "Enemy" || colliders[i].gameObject.tag == "Ally")
+                {
+                    if (!colliders[i].gameObject.GetComponent<Unit>())
+                        continue;
+
+                    FireTarget = colliders[i].gameObject;
+                    Fire();
+                    break;
+                }
+            }
+        }
     }
 
     protected override void FireProcess()

@@ -143,8 +143,11 @@ public class UI_ItemCoolTimeProgress : MonoBehaviour
         isItem4Slider.gameObject.SetActive(false);
 	}
 	
+    // 아이템을 주우면 그 버튼이 커졌다가 (Update 에서) 제 크기로 돌아온다
     public static  void ItemGetSize(int ItemIndex)
     {
+        GameObject[] Items = { FixItem, Item1, Item2, Item3, Item4 };
+        Items[ItemIndex].transform.localScale = Vector3.one * 1.3f;
     }
 	
 	public void ItemFixTimeSet(float ItemCoolTimeSet,float FixItemActive){
@@ -228,6 +231,9 @@ public class UI_ItemCoolTimeProgress : MonoBehaviour
 
 	void Update()
 	{
+		foreach (GameObject Item in new GameObject[] { FixItem, Item1, Item2, Item3, Item4 })
+			Item.transform.localScale = Vector3.Lerp(Item.transform.localScale, Vector3.one, Time.deltaTime * 5f);
+
 		float temp;
 		if(FixCoolTime>0)
 		{
