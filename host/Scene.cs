@@ -220,8 +220,10 @@ public static class Scene
 		GameObject root = Make(null, Path.GetFileName(path) + parts[0]);
 		foreach (string part in parts.Skip(1)) Make(root.transform, part);
 		foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) { t.gameObject.tag = tag; t.gameObject.layer = layer; }
+		Transform pod = root.transform.Find("Mount/Sub");
+		if (pod != null) pod.localPosition = new Vector3(1.5f, 0f, 0f);   // a boss's rocket pod sits beside its hull, so its rockets do not burst on it
 		Collider body = root.GetComponent<Objects>() == null ? null : root.GetComponent<Collider>() ?? root.AddComponent<SphereCollider>();
-		if (body != null && tag != "Enemy" && tag != "Ally" && tag != "Bommer" && tag != "Object") body.isTrigger = true;
+		if (body != null && tag != "Enemy" && tag != "Ally" && tag != "Bommer" && tag != "Object") { body.isTrigger = true; ((SphereCollider)body).radius = 0.1f; }   // shells and pick-ups are small
 		Wire(named, named.Values);
 		Resources.Add(path, root);
 	}
