@@ -79,14 +79,18 @@ public static class Scene
 		"ContinuePanel/ContinueCountLabel", "ContinuePanel/ContinueMovieSprite",
 		"PausePanel", "PausePanel/ResultButton", "PausePanel/QuitSprite: UI_Button BoxCollider", "PausePanel/ResumeSoundButton", "PausePanel/ResumeEffectButton",
 		"GameBoardPanel", "GameBoardPanel/GameBoardUpObject", "GameBoardPanel/GameBoardDownObject", "GameBoardPanel/GameBoardLeftObject",
-		"GameBoardPanel/GameBoardRightObject", "GameBoardPanel/GameBoardDownObject/BackBoardButton",
+		"GameBoardPanel/GameBoardRightObject", "GameBoardPanel/GameBoardDownObject/BackBoardButton", "GameBoardPanel/GameBoardDownObject/BackMenuButton",
+		"GameBoardPanel/GameBoardUpObject/LevelProgressLable", "GameBoardPanel/GameBoardLeftObject/ResultCoinProgressLable", "GameBoardPanel/GameBoardLeftObject/ResultKillProgressLable",
 		"ResultUpObject", "ResultDownObject", "ResultLeftObject", "ResultRightObject",
 		"Popups/CreditPopup", "Popups/CreditPopup/ClosePopupButton", "Popups/HelpPopup", "Popups/LevelUpPopup", "Popups/StageAllClearPopup",
 		"Popups/ResetPopup", "Popups/ResetPopup/ResetButton", "Popups/EXITPopup", "Popups/EXITPopup/EXITButton",
 		"Popups/CreditPopup/CreditLabel", "Popups/HelpPopup/HelpLabel", "Popups/HelpPopup/ClosePopupButton", "Popups/ResetPopup/ResetLable",
 		"Popups/ResetPopup/ClosePopupButton", "Popups/EXITPopup/EXITLable", "Popups/EXITPopup/ClosePopupButton", "Popups/CreditPopup!", "Popups/HelpPopup!",
-		"Popups/ProloguePopup", "Popups/ProloguePopup/SkipButton", "Popups/BossPrologPopup", "Popups/AirforcePrologPopup",
-		"Popups/MinePrologPopup", "Popups/ParaPrologPopup", "Popups/WirePrologPopup", "Popups/IndicatorPanel",
+		"Popups/ProloguePopup", "Popups/ProloguePopup/SkipButton", "Popups/IndicatorPanel",
+		"Popups/BossPrologPopup/BossPrologLable", "Popups/BossPrologPopup/ClosePopupButton", "Popups/AirforcePrologPopup/AirforcePrologLable",
+		"Popups/AirforcePrologPopup/ClosePopupButton", "Popups/MinePrologPopup/MinePrologLable", "Popups/MinePrologPopup/ClosePopupButton",
+		"Popups/ParaPrologPopup/ParaPrologLable", "Popups/ParaPrologPopup/ClosePopupButton", "Popups/WirePrologPopup/WirePrologLable", "Popups/WirePrologPopup/ClosePopupButton",
+		"Popups/ProloguePopup!", "Popups/BossPrologPopup!", "Popups/AirforcePrologPopup!", "Popups/MinePrologPopup!", "Popups/ParaPrologPopup!", "Popups/WirePrologPopup!",
 		"Popups/LabelPopup: UI_LabelPopup", "Popups/LabelPopup/WarningLabel1: UILabel", "Popups/LabelPopup/WarningBackLabel1: UILabel",
 		"Popups/LabelPopup/WarningLabel2: UILabel", "Popups/LabelPopup/WarningBackLabel2: UILabel",
 		"Popups/LabelPopup/WarningLabel3: UILabel", "Popups/LabelPopup/WarningBackLabel3: UILabel",
@@ -266,6 +270,7 @@ public static class Scene
 		named["EnemyAirList2"].transform.position = new Vector3(10f, 15f, 70f);
 		named["EnemyAirList1"].transform.rotation = named["EnemyAirList2"].transform.rotation = facingTank;
 
+		named[UiRoot].transform.position = new Vector3(5000f, 0f, 0f);   // the UI aside from the battlefield, so its buttons take no shells (UI_Tween allows for its x)
 		Manager_NGUI ngui = named[UiRoot].GetComponent<Manager_NGUI>();
 		ngui.UICamera = named["Camera"].GetComponent<Camera>();
 		ngui.GarageCamera = named["GarageCamera"].GetComponent<Camera>();
@@ -298,8 +303,10 @@ public static class Scene
 		GameObject root = Make(null, Path.GetFileName(path) + parts[0]);
 		foreach (string part in parts.Skip(1)) Make(root.transform, part);
 		foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) { t.gameObject.tag = tag; t.gameObject.layer = layer; }
+		Transform pod = root.transform.Find("Mount/Sub");
+		if (pod != null) pod.localPosition = new Vector3(1.5f, 0f, 0f);   // a boss's rocket pod sits beside its hull, so its rockets do not burst on it
 		Collider body = root.GetComponent<Objects>() == null ? null : root.GetComponent<Collider>() ?? root.AddComponent<SphereCollider>();
-		if (body != null && tag != "Enemy" && tag != "Ally" && tag != "Bommer" && tag != "Object") body.isTrigger = true;
+		if (body != null && tag != "Enemy" && tag != "Ally" && tag != "Bommer" && tag != "Object") { body.isTrigger = true; ((SphereCollider)body).radius = 0.1f; }   // shells and pick-ups are small
 		Wire(named, named.Values);
 		Resources.Add(path, root);
 	}
