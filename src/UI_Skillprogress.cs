@@ -254,6 +254,35 @@ public class UI_Skillprogress : MonoBehaviour
 	}
 	public void ResetSkillTemp(int SkillIndex)
 	{
+		Manager_PlayerPrefs.Commander Commander = Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander];
+		string[] Skill = { Commander.Skill1, Commander.Skill2, Commander.Skill3, Commander.Skill4, Commander.Skill5 };
+		int[] SkillTier = { Commander.Skill1Tier, Commander.Skill2Tier, Commander.Skill3Tier, Commander.Skill4Tier, Commander.Skill5Tier };
+		float CoolTime = Manager_CSV.Instance.CSVParser_Skill_TB._DataMap[Skill[SkillIndex]].CoolTime * 0.001f;
+
+		switch (SkillIndex)
+		{
+		case 0:
+			Skill1CoolTimeMax = Skill1CoolTime = CoolTime;
+			Skill1CoolTimelabel.gameObject.SetActive(true);
+			break;
+		case 1:
+			Skill2CoolTimeMax = Skill2CoolTime = CoolTime;
+			Skill2CoolTimelabel.gameObject.SetActive(true);
+			break;
+		case 2:
+			Skill3CoolTimeMax = Skill3CoolTime = CoolTime;
+			Skill3CoolTimelabel.gameObject.SetActive(true);
+			break;
+		case 3:
+			Skill4CoolTimeMax = Skill4CoolTime = CoolTime;
+			Skill4CoolTimelabel.gameObject.SetActive(true);
+			break;
+		case 4:
+			Skill5CoolTimeMax = Skill5CoolTime = CoolTime;
+			Skill5CoolTimelabel.gameObject.SetActive(true);
+			break;
+		}
+		ActiveSkill(Skill[SkillIndex], SkillTier[SkillIndex]);
 	}
 
 	void ActiveSkill(string ActiveSkillindex, int SkillTier)

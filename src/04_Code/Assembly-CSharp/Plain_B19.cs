@@ -15,10 +15,10 @@ public class Plain_B19 : Plain {
 	}
 
 	public void Init () {
-		StartCoroutine("EnemyNormalpattern");
+		StopCoroutine("Bummer");
 		UnitInfo.IsLive = true;
 		Speed = 20;
-		StartCoroutine("EnemyNormalpattern");
+		StartCoroutine("Bummer");
 	}
 	void OnDisable()
 	{

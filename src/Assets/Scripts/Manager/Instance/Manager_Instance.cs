@@ -712,6 +712,44 @@ public class Manager_Instance : MonoBehaviour
 		
 		#endregion 
 		
+		#region [Ally]
+		
+		obj = LoadPrefab("Prefabs/Objects/inf_Ranger");
+		if (obj!=null)
+		{
+			for (int i=0;i<UnitInstaceCount;i++)
+			{
+				GameObject unit =(GameObject)Instantiate(obj);
+				unit.name="inf_Ranger";
+				unit.transform.parent=transform;
+				Add(unit.GetComponent<Objects>());
+				unit.gameObject.SetActive(false);
+			}
+		}
+		
+		Soldier_Ranger.UnitMaxCount=UnitInstaceCount;
+		Soldier_Ranger.UnitMinCount=0;
+		Soldier_Ranger.UnitnowCount=0;
+		
+		obj = LoadPrefab("Prefabs/Objects/Arm_Sherman");
+		if (obj!=null)
+		{
+			for (int i=0;i<UnitInstaceCount;i++)
+			{
+				GameObject unit =(GameObject)Instantiate(obj);
+				unit.name="Arm_Sherman";
+				unit.transform.parent=transform;
+				Add(unit.GetComponent<Objects>());
+				unit.gameObject.SetActive(false);
+			}
+		}
+		
+		Tank_Sharman.UnitMaxCount=UnitInstaceCount*2;
+		Tank_Sharman.UnitMinCount=UnitInstaceCount;
+		Tank_Sharman.UnitnowCount=UnitInstaceCount;
+		
+		#endregion 
+		
 		#region [Item]
 		
 		obj = LoadPrefab("Prefabs/Objects/Item");
