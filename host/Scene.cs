@@ -244,6 +244,9 @@ public static class Scene
 		tank.tag = "Ally"; tank.layer = LayerMask.NameToLayer("Ally");
 		tank.GetComponent<BoxCollider>().size = new Vector3(3f, 2f, 4f);
 		tank.GetComponent<Rigidbody>().isKinematic = true;
+		BoxCollider ground = named["Ground"].AddComponent<BoxCollider>();   // the ground under the units (they stand at y = 0) takes the shells and bombs that fall on it
+		ground.center = new Vector3(0f, -1.2f, 30f);
+		ground.size = new Vector3(100f, 2f, 200f);
 		named["Main Camera"].tag = "MainCamera";
 		named["Main Camera"].transform.position = new Vector3(0f, 25f, -20f);
 		named["Main Camera"].transform.LookAt(new Vector3(0f, 0f, 20f));
@@ -305,6 +308,8 @@ public static class Scene
 		foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) { t.gameObject.tag = tag; t.gameObject.layer = layer; }
 		Transform pod = root.transform.Find("Mount/Sub");
 		if (pod != null) pod.localPosition = new Vector3(1.5f, 0f, 0f);   // a boss's rocket pod sits beside its hull, so its rockets do not burst on it
+		Transform bay = root.transform.Find("Gun");
+		if (bay != null && bay.GetComponent<Turret_Bome>() != null) bay.localPosition = new Vector3(0f, -1f, 0f);   // a bomber's bomb bay sits under its hull, so its bombs do not burst on it
 		Collider body = root.GetComponent<Objects>() == null ? null : root.GetComponent<Collider>() ?? root.AddComponent<SphereCollider>();
 		if (body != null && tag != "Enemy" && tag != "Ally" && tag != "Bommer" && tag != "Object") { body.isTrigger = true; ((SphereCollider)body).radius = 0.1f; }   // shells and pick-ups are small
 		Wire(named, named.Values);
