@@ -76,7 +76,7 @@ public static class Scene
 		"OptionPanel/OptionDownObject/CreditsButton", "OptionPanel/OptionDownObject/HelpButton", "OptionPanel/OptionDownObject/BackOptionButton",
 		"OptionPanel/OptionDownObject/LanguageSelection: UIPopupList LanguageSelection",
 		"ContinuePanel", "ContinuePanel/ContinueCoinButton", "ContinuePanel/ContinueFreeButton", "ContinuePanel/ContinueCoinLabel",
-		"ContinuePanel/ContinueCountLabel", "ContinuePanel/ContinueMovieSprite",
+		"ContinuePanel/ContinueCountLabel", "ContinuePanel/ContinueMovieSprite", "ContinuePanel/ContinueCarrotLabel", "ContinuePanel/ContinueBackgroundSprite: UI_Button UISprite",
 		"PausePanel", "PausePanel/ResultButton", "PausePanel/QuitSprite: UI_Button BoxCollider", "PausePanel/ResumeSoundButton", "PausePanel/ResumeEffectButton",
 		"GameBoardPanel", "GameBoardPanel/GameBoardUpObject", "GameBoardPanel/GameBoardDownObject", "GameBoardPanel/GameBoardLeftObject",
 		"GameBoardPanel/GameBoardRightObject", "GameBoardPanel/GameBoardDownObject/BackBoardButton", "GameBoardPanel/GameBoardDownObject/BackMenuButton",

@@ -433,7 +433,7 @@ public class Manager_NGUI : MonoBehaviour {
 	}
 
 	public void GameOver() {
-		StartCoroutine("GameOverCo");
+		StartCoroutine("ContinueCounting");
 
 	}
 
@@ -507,6 +507,7 @@ public class Manager_NGUI : MonoBehaviour {
 
 	public void Continue() { 
 		Manager_Sound.IsBGMPause = false;
+		StopCoroutine("ContinueCounting");
 		Manager_Instance.Instance.PlayerTank.SetActive(true);
 		SkillPanel.gameObject.SetActive(true);
 		ContinuePanel.gameObject.SetActive(false);
