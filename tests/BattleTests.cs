@@ -140,5 +140,12 @@ public class BattleTests
 
 		// DropRate_00001: 50 gold, a repair kit or 2 high explosive shells
 		Assert.True(RunUntil(() => save.Gold == gold + 50 || save.ItemHave["Item_Repair001"] == repair + 1 || save.ItemHave["Item_Shell101"] == shells + 2, 40f));
+
+		// a tap on the girl costs the player his tank
+		Manager_Instance.Instance.spawninfo.SpawnList("Un_Ob_01_006", 5);
+		Assert.True(RunUntil(() => Live("Enemy").Any(u => u is Soldier_Girl && u.transform.position.z > 40f), 5f));
+		Tap(Live("Enemy").First(u => u is Soldier_Girl).gameObject);
+		Assert.True(RunUntil(() => GameObject.Find("ContinuePanel") != null, 5f));
+		Assert.False(Manager_Instance.Instance.PlayerTank.GetComponent<Unit>().UnitInfo.IsLive);
 	}
 }
