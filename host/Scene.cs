@@ -62,6 +62,11 @@ public static class Scene
 		"CommanderPanel/Commando2Button: UISprite UI_Commander", "CommanderPanel/Commando2Button/CommandoNameLabel: UILabel", "CommanderPanel/Commando2Button/CommandoSprite", "CommanderPanel/Commando2Button/StarSprite",
 		"CommanderPanel/Commando3Button: UISprite UI_Commander", "CommanderPanel/Commando3Button/CommandoNameLabel: UILabel", "CommanderPanel/Commando3Button/CommandoSprite", "CommanderPanel/Commando3Button/StarSprite",
 		"CommanderPanel/Commando4Button: UISprite UI_Commander", "CommanderPanel/Commando4Button/CommandoNameLabel: UILabel", "CommanderPanel/Commando4Button/CommandoSprite", "CommanderPanel/Commando4Button/StarSprite",
+		"CommanderPanel/CommanderPopup/Skill1Sprite: UI_Button UISprite", "CommanderPanel/CommanderPopup/Skill2Sprite: UI_Button UISprite", "CommanderPanel/CommanderPopup/Skill3Sprite: UI_Button UISprite",
+		"CommanderPanel/CommanderPopup/Skill4Sprite: UI_Button UISprite", "CommanderPanel/CommanderPopup/Skill5Sprite: UI_Button UISprite", "CommanderPanel/CommanderPopup/CommandoSprite",
+		"CommanderPanel/CommanderPopup/CommanderNationSprite", "CommanderPanel/CommanderPopup/CommandoNameLabel", "CommanderPanel/CommanderPopup/CommandoNationLabel",
+		"CommanderPanel/CommanderPopup/GradeLabel", "CommanderPanel/CommanderPopup/RankLabel", "CommanderPanel/CommanderPopup/CommandoSkillNameLabel",
+		"CommanderPanel/CommanderPopup/CommandoSkillInfoLabel", "CommanderPanel/CommanderPopup/CloseCommanderPopupButton", "CommanderPanel/CommanderPopup!: UI_CommanderPopup",
 		"GameInfoPanel", "WaveObject", "WaveObject/WaveLabel: UILabel",
 		"SkillPanel", "SkillPanel/SkillUpObject", "SkillPanel/SkillDownObject", "SkillPanel/SkillLeftObject", "SkillPanel/SkillRightObject",
 		"SkillPanel/SkillUpObject/ScoreLabel", "SkillPanel/SkillUpObject/HPLabel", "SkillPanel/SkillUpObject/DefanceLabel",
@@ -118,6 +123,8 @@ public static class Scene
 		"ArsenalPartsPanel/BackArsenalButton: ArsenalPanel -ArsenalPartsPanel",
 		"MenuPanel/MenuDownObject/ShopButton: ShopPanel -MenuDownObject -MenuLeftObject", "ShopPanel/BackMenuButton: MenuDownObject MenuLeftObject -ShopPanel -CommanderPanel",
 		"ShopPanel/ItemMenuButton: -CommanderPanel", "ShopPanel/CommanderMenuButton: CommanderPanel -ItemPanel",
+		"CommanderPanel/Commando1Button: CommanderPopup", "CommanderPanel/Commando2Button: CommanderPopup", "CommanderPanel/Commando3Button: CommanderPopup",
+		"CommanderPanel/Commando4Button: CommanderPopup", "CommanderPanel/CommanderPopup/CloseCommanderPopupButton: -CommanderPopup",
 	};
 
 	// The skill and item buttons' insides (UI_Skillprogress, UI_ItemCoolTimeProgress FindChild them).
@@ -182,13 +189,13 @@ public static class Scene
 	static readonly string[] Ui2D = {
 		"HPBar: UI_FollowTarget | HPbarSprite: UIProgressBar | DefancebarSprite: UIProgressBar",
 		"HitLabel: UI_HitLable UILabel",
-		"EquitScroll: UI_EquipInfo UI_ItemInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton",
-		"FlagScroll: UI_EquipInfo UI_ItemInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton",
+		"EquitScroll: UI_EquipInfo UI_ItemInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton | EquitInfoButton | UpgrageInfoSprite/CloseInfoButton",
+		"FlagScroll: UI_EquipInfo UI_ItemInfo | EquitWeaponNameLabel | EquitSprite | TierLabel | EquitInfoLabel | EquitButton | IsEquipLabel | SellButton | EquitInfoButton | UpgrageInfoSprite/CloseInfoButton",
 		"CommanderScroll: UI_EquipInfo UI_ItemInfo | CommanderNameLabel | RankLabel | CommanderInfoLabel | CommanderSprite | NationalSprite | EquitButton | IsEquipLabel | SellButton"
-			+ " | UpgrageInfoSprite/Skill1InfoButton | UpgrageInfoSprite/Skill2InfoButton | UpgrageInfoSprite/Skill3InfoButton | UpgrageInfoSprite/Skill4InfoButton | UpgrageInfoSprite/Skill5InfoButton",
+			+ " | EquitInfoButton | UpgrageInfoSprite/CloseInfoButton | UpgrageInfoSprite/SkillInfoLabel | UpgrageInfoSprite/Skill1InfoButton | UpgrageInfoSprite/Skill2InfoButton | UpgrageInfoSprite/Skill3InfoButton | UpgrageInfoSprite/Skill4InfoButton | UpgrageInfoSprite/Skill5InfoButton",
 		"ArsenalScroll: UI_ItemInfo | ArsenalNameLabel: UILabel UI_Label | TierLabel: UILabel UI_Label | ArsenalInfoLabel: UILabel UI_Label | ArsenalBuyButton",
 		"ItemIndexSprite: UI_ItemInfo | ItemLabel | ItemSprite | ItemExtraLabel | ItemEquipSprite | CommanderStatusLabel | ItemBuyButton: UI_Button UISprite UI_CommanderItemIndex"
-			+ " | ItemBuyButton/ItemCostLabel | ItemBuyButton/ItemSprite | ItemInfoPanelButton | ItemInfoPanelButton/ItemInfoNameLabel | ItemInfoPanelButton/ItemInfoDescLabel",
+			+ " | ItemInfoButton | ItemBuyButton/ItemCostLabel | ItemBuyButton/ItemSprite | ItemInfoPanelButton | ItemInfoPanelButton/ItemInfoNameLabel | ItemInfoPanelButton/ItemInfoDescLabel",
 		"UpgrageButton: UI_EquipInfo | UpgradeButton | UpgradeNameLabel | UpgrageSprite",
 	};
 
@@ -310,6 +317,8 @@ public static class Scene
 		if (pod != null) pod.localPosition = new Vector3(1.5f, 0f, 0f);   // a boss's rocket pod sits beside its hull, so its rockets do not burst on it
 		Transform bay = root.transform.Find("Gun");
 		if (bay != null && bay.GetComponent<Turret_Bome>() != null) bay.localPosition = new Vector3(0f, -1f, 0f);   // a bomber's bomb bay sits under its hull, so its bombs do not burst on it
+		Transform info = root.transform.Find("UpgrageInfoSprite");
+		if (info != null) info.localPosition = new Vector3(2.5f, 0f, 0f);   // a row's info sits beside it: EquitInfoButton slides the row onto it, CloseInfoButton back
 		Collider body = root.GetComponent<Objects>() == null ? null : root.GetComponent<Collider>() ?? root.AddComponent<SphereCollider>();
 		if (body != null && tag != "Enemy" && tag != "Ally" && tag != "Bommer" && tag != "Object") { body.isTrigger = true; ((SphereCollider)body).radius = 0.1f; }   // shells and pick-ups are small
 		Wire(named, named.Values);

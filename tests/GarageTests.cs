@@ -48,6 +48,16 @@ public class GarageTests
 		Assert.True(tank.Tank_Flag1 == null);
 		Touch("BackCustomizingButton", "CustomizingTurret3Button");
 		Assert.Equal(88, UI_LabelPopup.WarningNumber);
+		Touch("BackCustomizingButton", "CustomizingCommanderButton", "Skill1InfoButton");
+		Assert.Equal("Shells rain on the enemy", Start.Label("SkillInfoLabel"));   // the commander's Skill_00001
+		Transform row = GameObject.Find("EquitInfoButton").transform.parent;
+		float x = row.position.x;
+		Touch("EquitInfoButton");
+		Engine.Run(0.2f);
+		Assert.True(row.position.x < x);   // slid onto its info
+		Touch("CloseInfoButton");
+		Engine.Run(0.2f);
+		Assert.Equal(x, row.position.x, 3);
 
 		int turret = save.NowTankInfo().EquitTurret1;
 		Engine.Quit();

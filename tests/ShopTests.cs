@@ -42,6 +42,9 @@ public class ShopTests
 		Assert.Equal(100, save.Gold);
 		Assert.Equal(3, save.ItemHave["Item_Repair001"]);
 		Assert.Equal(commanders + 1, save.CommanderItem.Count);
+		Touch("ItemInfoButton");
+		Assert.Equal("Repair kit", Start.Label("ItemInfoNameLabel"));
+		Assert.Equal("Repairs the tank", Start.Label("ItemInfoDescLabel"));
 		Touch("ItemBuyButton 5");
 		Assert.Equal(189, UI_LabelPopup.WarningNumber);
 		Assert.Equal(commanders + 1, save.CommanderItem.Count);
@@ -52,6 +55,13 @@ public class ShopTests
 		Assert.Equal(save.CommandoInstance.Select(c => Manager_CSV.Instance.CSVParser_Item_TB._DataMap[c.name].Name_EN).OrderBy(n => n), listed);
 		Touch("CommanderReflashButton");
 		Assert.Equal(189, UI_LabelPopup.WarningNumber);
+
+		Manager_PlayerPrefs.Commander third = save.CommandoInstance[2];
+		Touch("Commando3Button", "Skill1Sprite");
+		Assert.Equal(Manager_CSV.Instance.CSVParser_Item_TB._DataMap[third.name].Name_EN, GameObject.Find("CommanderPopup").transform.Find("CommandoNameLabel").GetComponent<UILabel>().text);
+		var skill = Manager_CSV.Instance.CSVParser_Skill_TB._DataMap[third.Skill1];
+		Assert.Equal(skill.Icon + third.Skill1Tier, GameObject.Find("Skill1Sprite").GetComponent<UISprite>().spriteName);
+		Assert.Equal(Manager_CSV.Instance.CSVParser_String_TB._DataMap[skill.StringID].Desc_EN, Start.Label("CommandoSkillInfoLabel"));
 	}
 
 	[Fact]

@@ -7,6 +7,17 @@ public class UI_Commander : MonoBehaviour {
 	private UILabel CommanderName;  
 	private UISprite CommanderSprite;
 	public UISprite StarSprite;
+	void OnClick()
+	{
+		if (gameObject.name == "Commando1Button")
+			SelectCommander = 0;
+		if (gameObject.name == "Commando2Button")
+			SelectCommander = 1;
+		if (gameObject.name == "Commando3Button")
+			SelectCommander = 2;
+		if (gameObject.name == "Commando4Button")
+			SelectCommander = 3;
+	}
 	// Update is called once per frame
 	public void Update () 
 	{
