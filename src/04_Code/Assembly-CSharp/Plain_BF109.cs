@@ -19,7 +19,7 @@ public class Plain_BF109 : Plain {
 	}
 	void OnEnable()
 	{
-		StartCoroutine("EnemyNormalpattern");
+		StopCoroutine("EnemyNormalpattern");
 		UnitInfo.HP = UnitInfo.MaxHP;
 		UnitInfo.IsLive = true;
 		Speed = 15;

@@ -22,7 +22,7 @@ public class Plain_Ju88 : Plain {
 	
 	void OnEnable()
 	{
-		StartCoroutine("EnemyNormalpattern");
+		StopCoroutine("EnemyNormalpattern");
 		UnitInfo.HP = UnitInfo.MaxHP;
 		UnitInfo.IsLive = true;
 		Speed = 15;

@@ -21,7 +21,7 @@ public class Plain_Stuka : Plain {
 
 	void OnEnable()
 	{
-		StartCoroutine("EnemyNormalpattern");
+		StopCoroutine("EnemyNormalpattern");
 		UnitInfo.HP = UnitInfo.MaxHP;
 		UnitInfo.IsLive = true;
 		Speed = 20;

@@ -138,7 +138,7 @@ public class Mine : Unit {
 	void MeterialPingPoing(){
 
 		
-		Mathf.Clamp(MeterialPingPongTime,0,0.05f);
+		MeterialPingPongTime = Mathf.Clamp(MeterialPingPongTime,0,0.05f);
 		
 		if(MeterialPingPongTime >= 0.05f)
 			PingPong = false;

@@ -13,13 +13,13 @@ public class StaticPomation : MonoBehaviour
         {
             Go = Vector3.Normalize(-transform.position);
 
-            if ((transform.position.x + transform.position.y + transform.position.z) < 0.1f)
+            if (transform.position.magnitude < 0.1f)
             {
                 transform.position = Vector3.zero;
             }
             else
             {
-                transform.Translate(Go.x*0.05f, Go.y * 0.05f, Go.z * 0.05f);
+                transform.Translate(Go.x*0.05f, Go.y * 0.05f, Go.z * 0.05f, Space.World);
             }
         }
     }

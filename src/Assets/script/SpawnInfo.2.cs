@@ -317,7 +317,7 @@ public partial class SpawnInfo : MonoBehaviour
                     EnemyList[(Tank_Panzer.UnitCount)].GetComponent<Unit>().UnitInstanceName = Type;
                     EnemyList[(Tank_Panzer.UnitCount)].gameObject.SetActive(true);
                     EnemyList[(Tank_Panzer.UnitCount)].GetComponent<Unit>().UnitSCVSet();
-                    SpawnLinetransform(EnemyList[(Tank_Panzer.UnitCount)].gameObject, SpawnLine, ParentObject);
+                    SpawnLinetransform(EnemyList[(Tank_Panzer.UnitCount++)].gameObject, SpawnLine, ParentObject);
                     break;
                 case "Obj_Mine1":
                     ObjectList[(Mine.InstancCount)].GetComponent<Unit>().UnitInstanceName = Type;

@@ -357,6 +357,7 @@ public partial class SpawnInfo : MonoBehaviour
                     if (Isannihilation == false)
                     {
                         SpawnIndex++;
+                        IsBoss = false;
                         break;
                     }
 

@@ -125,7 +125,7 @@ public class Mine2 : Unit
 
     private void MeterialPingPoing()
     {
-        Mathf.Clamp(MeterialPingPongTime, 0.0f, 0.05f);
+        MeterialPingPongTime = Mathf.Clamp(MeterialPingPongTime, 0.0f, 0.05f);
         if (MeterialPingPongTime >= 0.05f)
         {
             PingPong = false;

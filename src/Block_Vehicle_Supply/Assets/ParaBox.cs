@@ -45,7 +45,7 @@ public class ParaBox : Objects
         StartCoroutine("ParaDrop");
     }
 
-    void Disable()
+    void OnDisable()
     {
         EndSetMaterial();
     }
@@ -106,7 +106,7 @@ public class ParaBox : Objects
 
     private void MeterialPingPoing()
     {
-        Mathf.Clamp(MeterialPingPongTime, 0.0f, 0.05f);
+        MeterialPingPongTime = Mathf.Clamp(MeterialPingPongTime, 0.0f, 0.05f);
         if (MeterialPingPongTime >= 0.05f)
         {
             PingPong = false;

@@ -73,7 +73,7 @@ public partial class SpawnInfo : MonoBehaviour
 	
 	void StageeProgress ()
 	{
-		float MoveSize = (257f / (MaxSpawnIndex - 1) * (SpawnIndex - 1)) - 142f;
+		float MoveSize = (MaxSpawnIndex > 1 ? 257f / (MaxSpawnIndex - 1) * (TotalSpawnIndex - 1) : 0f) - 142f;
 		MoveSize = Mathf.Clamp (MoveSize, -142f, 115f);
 		TweenPosition.Begin (StageProgress, 0f, new Vector3 (MoveSize, 0, 0));
 	}
@@ -256,6 +256,8 @@ public partial class SpawnInfo : MonoBehaviour
 	public void StopSpawnCorutine ()
 	{
 		StopCoroutine ("BossLabel");
+		StopCoroutine ("BossWarningLabel");
+		Manager_Instance.Instance.manager_ngui.BossWarningObject.gameObject.SetActive (false);
 		TweenPosition.Begin (Manager_Instance.Instance.manager_ngui.BossObject.gameObject, 0f, new Vector3 (0, 0, 0));
 		TweenPosition.Begin (Manager_Instance.Instance.manager_ngui.WarningUpObject.gameObject, 0f, new Vector3 (0, 0, 0));
 		TweenPosition.Begin (Manager_Instance.Instance.manager_ngui.WarningDownObject.gameObject, 0f, new Vector3 (0, 0, 0));

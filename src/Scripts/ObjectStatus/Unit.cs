@@ -877,13 +877,16 @@ public class Unit : Objects {
         }
     }
 
+    Coroutine FireDamageRoutine;
+
     public void FireDamage(float TotalFireDamage, float TotalCoolTime) {
         StopFireDamage();
-        StartCoroutine(FireDamageCoroutine(TotalFireDamage, TotalCoolTime));
+        FireDamageRoutine = StartCoroutine(FireDamageCoroutine(TotalFireDamage, TotalCoolTime));
     }
 
     public void StopFireDamage() {
-        StopCoroutine("FireDamageCoroutine");
+        if (FireDamageRoutine != null)
+            StopCoroutine(FireDamageRoutine);
     }
 
     IEnumerator FireDamageCoroutine(float TotalFireDamage, float TotalCoolTime) {
