@@ -33,6 +33,20 @@ public class DataTests
 		Assert.DoesNotContain("not found", log);
 	}
 
+	[Fact]
+	public void ARowKeepsItsDecimalsAndATrailingEmptyCellAddsNoRecord()
+	{
+		CSVParser_UnitSpawn units = new GameObject("csv").AddComponent<CSVParser_UnitSpawn>();
+		units.Parse("Un_Test,a,b,infantry,inf_Soldier,N/A,1,N/A,N/A,0,1.5,0,30,30,0,2.5,0,0,0,1500.5,0,0,1,0,10,inf_Soldier,n/a,n/a,n/a,n/a,n/a,".Split(','));
+		Assert.Single(units._DataMap);
+		Assert.Equal(1.5f, units._DataMap["Un_Test"].Speed);
+		Assert.Equal(2.5f, units._DataMap["Un_Test"].Damage);
+		Assert.Equal(1500.5f, units._DataMap["Un_Test"].Fire_Of_Rate);
+		CSVParser_Body_TB bodies = new GameObject("csv").AddComponent<CSVParser_Body_TB>();
+		bodies.Parse("Body_Test,a,b,1,500,100,n/a,n/a,".Split(','));
+		Assert.Single(bodies._DataMap);
+	}
+
 	[Theory]
 	[InlineData(Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY)]
 	[InlineData(Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_NORMAL)]

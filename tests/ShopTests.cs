@@ -26,9 +26,20 @@ public class ShopTests
 		Assert.Equal(parts + 2, save.Equititem.Count);
 		Touch("ArsenalBuyButton");
 		Assert.Equal(189, UI_LabelPopup.WarningNumber);
+		save.Gold = 100;
+		Touch("ArsenalBuyButton");   // in the making while the store fills up
 		while (!save.OverItemIndexCheck()) save.EquititemSet("Item_Pt_Fl4001");
 		Touch("ArsenalBuyButton");
 		Assert.Equal(87, UI_LabelPopup.WarningNumber);
+		UI_LabelPopup.WarningNumber = 0;
+		Touch("ArsenalInstanceButton");
+		Assert.Equal(87, UI_LabelPopup.WarningNumber);
+		Engine.Run(10f);   // made, it waits for room
+		Assert.NotNull(save.ArsenalMakingFlagName);
+		save.Equititem.Remove(save.Equititem.Keys.Last());
+		Engine.Step();
+		Assert.Equal(save.MaxitemIndex, save.Equititem.Count);
+		Assert.Null(save.ArsenalMakingFlagName);
 	}
 
 	[Fact]

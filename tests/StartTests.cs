@@ -22,6 +22,7 @@ public class StartTests
 		Assert.Equal(save.Gold.ToString(), Start.Label("CoinLabel"));
 		Assert.Equal(save.UserLevel.ToString(), Start.Label("LevelLabel"));
 		Assert.Equal(save.BastGameScore.ToString(), Start.Label("BestScoreLabel"));
+		Assert.Equal(0, PlayerData.GetInt("NeverSaved"));
 
 		save.Gold += 777;
 		int gold = save.Gold;

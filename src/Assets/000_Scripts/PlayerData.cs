@@ -8,6 +8,8 @@ public static class PlayerData
         string key = cSecurityManager.DES.Encrypt(SecurityKey, _key);
         string val = PlayerPrefs.GetString(key);
         string realValString = cSecurityManager.DES.Decrypt(SecurityKey, val);
+        if (realValString == string.Empty)
+            return 0;
         return int.Parse(realValString);
     }
     public static string GetString(string _key)

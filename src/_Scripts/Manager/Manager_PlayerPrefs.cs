@@ -216,6 +216,7 @@ public class Manager_PlayerPrefs : MonoBehaviour
 		{
 			localTank[i] = localTank[i+1];
 		}
+		localTank[localTankMaxIndex - 1] = new Tank();
 
 		localTank[localTankMaxIndex - 1].EquitBody = -1;
 
@@ -317,7 +318,7 @@ public class Manager_PlayerPrefs : MonoBehaviour
 	{
 		Equip newItem;
 		newItem.Index = SearchItemIndex();
-		newItem.name = name;
+		newItem.name = structItem.Item_IndexID;
 		newItem.HPupgrade = 1;
 		newItem.Armorupgrade = 1;
 		newItem.Damageupgrade = 1;
@@ -666,7 +667,7 @@ public class Manager_PlayerPrefs : MonoBehaviour
 
 	public void CommanderReflashOne(int RefTartget)
 	{
-		int Temp = Random.Range(1, Manager_CSV.Instance.CSVParser_Cd_TB._DataMap.Count);
+		int Temp = Random.Range(1, Manager_CSV.Instance.CSVParser_Cd_TB._DataMap.Count + 1);
 		string ID = null;
 		if (Temp < 10)
 			ID = "0000";
@@ -700,7 +701,7 @@ public class Manager_PlayerPrefs : MonoBehaviour
 			}
 			if (bOvrStage == false)
 				break;
-			Temp = Random.Range(1, Manager_CSV.Instance.CSVParser_Cd_TB._DataMap.Count);
+			Temp = Random.Range(1, Manager_CSV.Instance.CSVParser_Cd_TB._DataMap.Count + 1);
 			if (Temp < 10)
 				ID = "0000";
 			else if (Temp < 100)
@@ -1447,10 +1448,10 @@ public class Manager_PlayerPrefs : MonoBehaviour
 		ArsenalMakingFlagName = ArsenalMade(ArsenalMakingFlagName, ref ArsenalMakingFlagTime);
 	}
 
-	// A part whose making time has run out goes to the store.
+	// A part whose making time has run out goes to the store once it has room.
 	string ArsenalMade(string itemname, ref float makingTime)
 	{
-		if (itemname == null || itemname == string.Empty || (makingTime -= Time.deltaTime) > 0)
+		if (itemname == null || itemname == string.Empty || (makingTime -= Time.deltaTime) > 0 || OverItemIndexCheck())
 			return itemname;
 		EquititemSet(itemname);
 		makingTime = 0;

@@ -786,6 +786,10 @@ public class UI_Button : MonoBehaviour {
 
 		// 제작 메뉴 버튼
 		else if( gameObject.name == "ArsenalInstanceButton" ) {
+			if( Manager_PlayerPrefs.Instance.OverItemIndexCheck() ) {
+				UI_LabelPopup.WarningNumber = 87;
+				return;
+			}
 			switch( Manager_NGUI.NowArsenalParamater ) {
 			case Manager_NGUI.ARSENAL_INDEX.ARSENAL_INDEX_BODY :
 				if( Manager_PlayerPrefs.Instance.Gold >= Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.ArsenalMakingBodyName].Buy_Instant ) {

@@ -35,7 +35,7 @@ public class CSVParser_Body_TB : CSVParser
 			_DataMap = new Dictionary<string, Body_TB>();
 		}
 
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 8)
 		{
 			Body_TB _Body_TB = new Body_TB();
 			

@@ -36,7 +36,7 @@ public class CSVParser_Shot_TB : CSVParser
 		}
 		
 		
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 17)
 		{
 			Shot_TB _Shot_TB = new Shot_TB();
 			

@@ -34,7 +34,7 @@ public class CSVParser_Skill_TB : CSVParser
 			_DataMap = new Dictionary<string, Skill_TB>();
 		}
 
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 17)
 		{
 			Skill_TB _Skill_TB = new Skill_TB();
 			

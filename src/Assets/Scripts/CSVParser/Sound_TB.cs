@@ -35,7 +35,7 @@ public class CSVParser_Sound_TB : CSVParser
 			_DataMap = new Dictionary<string, Sound_TB>();
 		}
 
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 4)
 		{
 			Sound_TB _Sound_TB = new Sound_TB();
 			

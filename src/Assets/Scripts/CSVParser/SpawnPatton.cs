@@ -40,7 +40,7 @@ public class CSVParser_SpawnPatton : CSVParser
 		}
 		
 		
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 17)
 		{
 			SpawnPatton _SpawnPatton = new SpawnPatton();
 			

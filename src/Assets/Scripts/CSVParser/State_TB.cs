@@ -36,7 +36,7 @@ public class CSVParser_State_TB : CSVParser
 		}
 		
 		
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 9)
 		{
 			State_TB _State_TB = new State_TB();
 			

@@ -35,7 +35,7 @@ public class CSVParser_String_TB : CSVParser
 		}
 		
 		
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 6)
 		{
 			String_TB _String_TB = new String_TB();
 			

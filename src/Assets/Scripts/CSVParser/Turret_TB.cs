@@ -35,7 +35,7 @@ public class CSVParser_Turret_TB : CSVParser
 			_DataMap = new Dictionary<string, Turret_TB>();
 		}
 
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 15)
 		{
 			Turret_TB _Turret_TB = new Turret_TB();
 			

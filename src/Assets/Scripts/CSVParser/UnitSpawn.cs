@@ -37,7 +37,7 @@ public class CSVParser_UnitSpawn : CSVParser
 
 		UnitStruct _UnitStruct = new UnitStruct();
 		
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 31)
 		{
 			
 			
@@ -67,7 +67,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Speed = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Speed = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -91,7 +91,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.MaxHP = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.MaxHP = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -99,7 +99,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Defance = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Defance = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -107,7 +107,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Damage = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Damage = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -115,7 +115,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Sub_Damage = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Sub_Damage = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -123,7 +123,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Mg_Damage = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Mg_Damage = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -131,7 +131,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.ContinueTime = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.ContinueTime = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -139,7 +139,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Fire_Of_Rate =	System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Fire_Of_Rate =	System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -147,7 +147,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Sub_Fire_of_Rate =	System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Sub_Fire_of_Rate =	System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -155,7 +155,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Mg_Fire_Of_Rate = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Mg_Fire_Of_Rate = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -163,7 +163,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Explosion_Range= System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Explosion_Range= System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{
@@ -171,7 +171,7 @@ public class CSVParser_UnitSpawn : CSVParser
 			}
 			try
 			{
-				_UnitStruct.Sub_Explosion_Range2 = System.Convert.ToInt32(inputData[i++]);
+				_UnitStruct.Sub_Explosion_Range2 = System.Convert.ToSingle(inputData[i++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch
 			{

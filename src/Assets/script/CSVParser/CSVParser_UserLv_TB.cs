@@ -40,7 +40,7 @@ public class CSVParser_UserLv_TB : CSVParser
 			_DataMap = new Dictionary<string, UserLv_TB>();
 		}
 		
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 3)
 		{
 			UserLv_TB tableData;
 			try{tableData.User_Lv				= Convert.ToInt32(inputData[i++]);}

@@ -87,7 +87,7 @@ public class CSVParser_User_TB : CSVParser
 			_DataMap = new Dictionary<string, User_TB>();
 		}
 		
-		while(inputData.Length >= i)
+		while(inputData.Length >= i + 38)
 		{
 			User_TB tableData;
 			try{tableData.User_Lv				= Convert.ToInt32(inputData[i++]);}

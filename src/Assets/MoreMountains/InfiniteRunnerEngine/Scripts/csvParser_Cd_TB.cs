@@ -45,7 +45,7 @@ public class CSVParser_Cd_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Cd_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 12) 
 		{
 			Cd_TB dataInfo;
 			dataInfo.Cd_IndexID = inputData[i++];

@@ -41,7 +41,7 @@ public class CSVParser_DropGroup_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, DropGroup_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 8) 
 		{
 			DropGroup_TB dataInfo;
 			dataInfo.DropGroup_IndexID = inputData[i++];
@@ -52,6 +52,7 @@ public class CSVParser_DropGroup_TB : CSVParser
 			try { dataInfo.ItemDrop_Probability = System.Convert.ToInt32( inputData[i++]); } catch { dataInfo.ItemDrop_Probability = 0; }
 			dataInfo.Rate_IndexID3 = inputData[i++];
 			try { dataInfo.Drop_Probability = System.Convert.ToInt32( inputData[i++]); } catch { dataInfo.Drop_Probability = 0; }
+			_DataMap.Add(dataInfo.DropGroup_IndexID, dataInfo);
 			if(inputData.Length <= i) 
 				break;
 		}

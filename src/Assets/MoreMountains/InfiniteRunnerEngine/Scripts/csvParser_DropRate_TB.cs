@@ -45,7 +45,7 @@ public class CSVParser_DropRate_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, DropRate_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 12) 
 		{
 			DropRate_TB dataInfo;
 			dataInfo.DropRate_IndexID = inputData[i++];

@@ -39,7 +39,7 @@ public class CSVParser_Flag_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Flag_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 6) 
 		{
 			Flag_TB dataInfo;
 			dataInfo.Fl_IndexId = inputData[i++];

@@ -51,7 +51,7 @@ public class CSVParser_Freegift_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Freegift_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 18) 
 		{
 			Freegift_TB dataInfo;
 			dataInfo.FreeGift_IndexID = inputData[i++];

@@ -38,7 +38,7 @@ public class CSVParser_GirlRate_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, GirlRate_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 5) 
 		{
 			GirlRate_TB dataInfo;
 			dataInfo.GirlRate_IndexID = inputData[i++];

@@ -58,7 +58,7 @@ public class CSVParser_Item_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Item_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 25) 
 		{
 			Item_TB dataInfo;
 			dataInfo.Item_IndexID = inputData[i++];

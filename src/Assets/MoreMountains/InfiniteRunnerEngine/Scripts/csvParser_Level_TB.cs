@@ -46,7 +46,7 @@ public class CSVParser_Level_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Level_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 13) 
 		{
 			Level_TB dataInfo;
 			dataInfo.Level_IndexId = inputData[i++];

@@ -43,7 +43,7 @@ public class CSVParser_MGun_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, MGun_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 10) 
 		{
 			MGun_TB dataInfo;
 			dataInfo.Mg_IndexId = inputData[i++];

@@ -36,7 +36,7 @@ public class CSVParser_Map_Resource_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Map_Resource_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 3) 
 		{
 			Map_Resource_TB dataInfo;
 			dataInfo.Map_ResourceID = inputData[i++];

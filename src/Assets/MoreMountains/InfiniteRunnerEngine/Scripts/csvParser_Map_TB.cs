@@ -43,7 +43,7 @@ public class CSVParser_Map_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Map_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 10) 
 		{
 			Map_TB dataInfo;
 			dataInfo.Map_IndexID = inputData[i++];

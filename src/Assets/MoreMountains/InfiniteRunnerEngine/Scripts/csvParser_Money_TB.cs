@@ -40,7 +40,7 @@ public class CSVParser_Money_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Money_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 7) 
 		{
 			Money_TB dataInfo;
 			dataInfo.ShopGroup_IndexID = inputData[i++];

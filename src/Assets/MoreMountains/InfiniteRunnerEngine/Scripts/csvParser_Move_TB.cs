@@ -44,7 +44,7 @@ public class CSVParser_Move_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Move_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 11) 
 		{
 			Move_TB dataInfo;
 			dataInfo.Move_IndexID = inputData[i++];

@@ -40,7 +40,7 @@ public class CSVParser_Shop_TB : CSVParser
 		{
 			_DataMap = new Dictionary<string, Shop_TB>();
 		}
-		while(inputData.Length >= i) 
+		while(inputData.Length >= i + 7) 
 		{
 			Shop_TB dataInfo;
 			dataInfo.ShopGroup_IndexID = inputData[i++];
