@@ -130,7 +130,7 @@ public class UnitPick : MonoBehaviour {
                                                 {
                                                     if (Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].StatusType == "Score")
                                                     {
-                                                        Manager_Instance.Instance.GameScore += (int)(0.1f * (30 * (int)Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].Status)) * (3 + 3 * (int)(0.05f * Manager_PlayerPrefs.Instance.ClearCount));
+                                                        Manager_Instance.Instance.GameScore += (30 + (int)(0.1f * (30 * (int)Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].Status))) * (3 + 3 * (int)(0.05f * Manager_PlayerPrefs.Instance.ClearCount));
                                                     }
                                                     else
                                                     {
@@ -213,7 +213,7 @@ public class UnitPick : MonoBehaviour {
                                                 {
                                                     if (Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].StatusType == "Score")
                                                     {
-                                                        Manager_Instance.Instance.GameScore += (int)(0.1f * (30 * (int)Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].Status)) * (3 + 3 * (int)(0.05f * Manager_PlayerPrefs.Instance.ClearCount));
+                                                        Manager_Instance.Instance.GameScore += (30 + (int)(0.1f * (30 * (int)Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].Status))) * (3 + 3 * (int)(0.05f * Manager_PlayerPrefs.Instance.ClearCount));
                                                     }
                                                     else
                                                     {
@@ -294,7 +294,7 @@ public class UnitPick : MonoBehaviour {
                                                 {
                                                     if (Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].StatusType == "Score")
                                                     {
-                                                        Manager_Instance.Instance.GameScore += (int)(0.1f * (30 * (int)Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].Status)) * (3 + 3 * (int)(0.05f * Manager_PlayerPrefs.Instance.ClearCount));
+                                                        Manager_Instance.Instance.GameScore += (30 + (int)(0.1f * (30 * (int)Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].Status))) * (3 + 3 * (int)(0.05f * Manager_PlayerPrefs.Instance.ClearCount));
                                                     }
                                                     else
                                                     {
@@ -389,7 +389,7 @@ public class UnitPick : MonoBehaviour {
                                         {
                                             if (Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].StatusType == "Score")
                                             {
-                                                Manager_Instance.Instance.GameScore += (int)(0.1f * (30 * (int)Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].Status)) * (3 + 3 * (int)(0.05f * Manager_PlayerPrefs.Instance.ClearCount));
+                                                Manager_Instance.Instance.GameScore += (30 + (int)(0.1f * (30 * (int)Manager_PlayerPrefs.Instance.CommanderItem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitCommander].Status))) * (3 + 3 * (int)(0.05f * Manager_PlayerPrefs.Instance.ClearCount));
                                             }
                                             else
                                             {

@@ -31,7 +31,7 @@ public class EffectControl : MonoBehaviour {
 	{
 		if((tag == "Ally" && col.tag == "Enemy") || (tag == "Enemy" && col.tag == "Ally")){
 			Destroy (gameObject);
+			Manager_Instance.Instance.StartEffect("Ef_Hit_002",transform);
 		}
-		Manager_Instance.Instance.StartEffect("Ef_Hit_002",transform);
 	}
 }

@@ -76,7 +76,7 @@ public class Homming : MonoBehaviour {
 
 			if (targetobject == null || !targetobject.GetComponent<Unit> ().UnitInfo.IsLive) {
 
-				float angle = Mathf.Acos(Mathf.Clamp(Vector3.Dot(transform.forward, Vector3.forward), -1, 1)) * Mathf.Rad2Deg;
+				float angle = Mathf.Acos(Mathf.Clamp(Vector3.Dot(transform.forward, transform.parent.forward), -1, 1)) * Mathf.Rad2Deg;
 				float RotationSpeed = rotSpeed * Time.deltaTime;
 				float t = RotationSpeed / angle;
 
@@ -93,7 +93,7 @@ public class Homming : MonoBehaviour {
 				return;
 
 			}
-
+			dirToTarget = targetobject.transform.position - transform.position;
 		}
 
 

@@ -172,7 +172,7 @@ public class Item : Objects {
 
 
 
-				Manager_Instance.Instance.manager_ngui.InstanceHitLable (transform, gameObject.layer, "CARROT " + (Manager_PlayerPrefs.Instance.increaseGold * increaseLenght  + increaseLenght).ToString(), UI_HitLable.LABELTYPE.LABELTYPE_GOLD);
+				Manager_Instance.Instance.manager_ngui.InstanceHitLable (transform, gameObject.layer, "CARROT " + increaseLenght.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_GOLD);
 
 				MovePosition = new Vector3(-20f, 5f, 20f);
 				transform.LookAt (MovePosition, Vector3.up);

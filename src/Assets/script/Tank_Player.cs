@@ -385,8 +385,7 @@ public class Tank_Player : Tank
                 FrontZero = "5";
             }
      
-            _BulletList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].FireRate +
-                    Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f;
+            _BulletList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].FireRate;
 
             _BulletList[i].firePerSec = _BulletList[i].firePerSec - _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
             _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Explosion_Range;
@@ -427,8 +426,7 @@ public class Tank_Player : Tank
                 FrontZero = "3";
             }
 
-            _BulletList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Damage +
-                Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f;
+            _BulletList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Damage;
 
             _BulletList[i].powerDamage = _BulletList[i].powerDamage + _BulletList[i].powerDamage * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f);
 

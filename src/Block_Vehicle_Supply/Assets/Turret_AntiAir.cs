@@ -51,7 +51,7 @@ public class Turret_AntiAir : Turret
 		Manager_Instance.Instance.StartEffect("Ef_Atk_001", transform);
 		transform.forward = new Vector3(transform.forward.x, 0 , transform.forward.z);
          FireTarget.GetComponent<Unit>().HaveDamage(powerDamage + increasepowerDamage);
-         Manager_Instance.Instance.manager_ngui.InstanceHitLable(FireTarget, powerDamage.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_HIT);
+         Manager_Instance.Instance.manager_ngui.InstanceHitLable(FireTarget, (powerDamage + increasepowerDamage).ToString(), UI_HitLable.LABELTYPE.LABELTYPE_HIT);
 		FireSoundCheck();
 	}
 	void OnDrawGizmos() {

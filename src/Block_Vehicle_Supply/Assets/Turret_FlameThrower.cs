@@ -67,9 +67,9 @@ public class Turret_FlameThrower : Turret
 				if (StateDefanceignore)
 					BulletList[ Frame.Bulletnum].GetComponent<Frame>().Defanceignore = true;
 				if (BulletStateIndex == null || BulletStateIndex == "N/A" || BulletStateIndex == string.Empty)
-					BulletList[Frame.Bulletnum].GetComponent<Frame>().BulletState = BulletStateIndex;
-				else
 					BulletList[Frame.Bulletnum].GetComponent<Frame>().BulletState = "State_00091";
+				else
+					BulletList[Frame.Bulletnum].GetComponent<Frame>().BulletState = BulletStateIndex;
                  BulletList[Frame.Bulletnum].transform.position = transform.position;
 				BulletList[Frame.Bulletnum].transform.rotation = transform.rotation;
 				BulletList[Frame.Bulletnum].GetComponent<Frame>().MoveDistacne = Range_Max;

@@ -9,6 +9,7 @@ public class Bome : Bullet
 		
 	void OnEnable()
 	{
+		base.OnEnable();
 		if(IsSountinit == false)
 		{
 			IsSountinit = true;
@@ -26,6 +27,7 @@ public class Bome : Bullet
     {
         float dist = moveSpeed * Time.deltaTime;
         transform.Translate(0, 0, dist, Space.Self);
+        moveDistance -= dist;
 
 
         if (transform.forward != Vector3.down)

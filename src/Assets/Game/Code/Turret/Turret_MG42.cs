@@ -66,7 +66,7 @@ public class Turret_MG42 : Turret
         this.transform.LookAt(FireTarget.transform.position);
         this.transform.forward = new Vector3(this.transform.forward.x, 0, this.transform.forward.z); ;
         FireTarget.SendMessage("HaveDamage", this.powerDamage + increasepowerDamage, SendMessageOptions.DontRequireReceiver);
-        Manager_Instance.Instance.manager_ngui.InstanceHitLable(FireTarget, powerDamage.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_HIT);
+        Manager_Instance.Instance.manager_ngui.InstanceHitLable(FireTarget, (powerDamage + increasepowerDamage).ToString(), UI_HitLable.LABELTYPE.LABELTYPE_HIT);
 
         FireSoundCheck();
 

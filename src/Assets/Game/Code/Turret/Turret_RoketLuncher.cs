@@ -58,6 +58,7 @@ public class Turret_RoketLuncher : Turret
             BulletList[RoketLuncher.Bulletnum].GetComponent<RoketLuncher>().damage = powerDamage;
             BulletList[RoketLuncher.Bulletnum].GetComponent<RoketLuncher>().moveSpeed = this.BulletSpeed;
             BulletList[RoketLuncher.Bulletnum].GetComponent<RoketLuncher>().explotionRange = this.ExplotionRange + increasesExplotionRange;
+            BulletList[RoketLuncher.Bulletnum].gameObject.layer = this.gameObject.layer;
             BulletList[RoketLuncher.Bulletnum].gameObject.SetActive(true);
 
             if ((BulletList.Count - 1) <= RoketLuncher.Bulletnum)
@@ -68,8 +69,6 @@ public class Turret_RoketLuncher : Turret
             {
                 RoketLuncher.Bulletnum++;
             }
-
-            BulletList[RoketLuncher.Bulletnum].gameObject.layer = this.gameObject.layer;
 
             nowFire--;
             if(nowFire <= 0)

@@ -1317,16 +1317,16 @@ public class Manager_Instance : MonoBehaviour
 			SetTank.transform.FindChild("Bone_Tank/TurretPoint2").transform.position =SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret1.transform.FindChild("TurretPoint").transform.position;
 		}
 
-		else if(SetTank.transform.FindChild("Bone_Tank/TurretPoint3") && SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret3 )
+		if(SetTank.transform.FindChild("Bone_Tank/TurretPoint3") && SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret3 )
 		{
 			SetTank.transform.FindChild("Bone_Tank/TurretPoint3").transform.position =SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret2.transform.FindChild("TurretPoint").transform.position;
 		}
-		else if(SetTank.transform.FindChild("Bone_Tank/TurretPoint4") && SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret4 )
+		if(SetTank.transform.FindChild("Bone_Tank/TurretPoint4") && SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret4 )
 		{
 			SetTank.transform.FindChild("Bone_Tank/TurretPoint4").transform.position =SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret3.transform.FindChild("TurretPoint").transform.position;
 		}
 
-		else if(SetTank.transform.FindChild("Bone_Tank/TurretPoint5") && SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret5 )
+		if(SetTank.transform.FindChild("Bone_Tank/TurretPoint5") && SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret5 )
 		{
 			SetTank.transform.FindChild("Bone_Tank/TurretPoint5").transform.position =SetTank.transform.parent.GetComponent<Tank_Player>().Tank_Turret4.transform.FindChild("TurretPoint").transform.position;
 		}
@@ -1975,7 +1975,7 @@ public class Manager_Instance : MonoBehaviour
 			GameObject obj;
 			
 			obj = LoadPrefab("Effect/"+EffectName);
-			if (obj == null)
+			if (obj == null || viewObject == null)
 				return null;
 			GameObject Effect =(GameObject)Instantiate(obj);
 			Effect.tag = tag;
@@ -2002,14 +2002,11 @@ public class Manager_Instance : MonoBehaviour
 		{
 			GameObject obj;
 			obj = LoadPrefab("Effect/"+EffectName);
-			if (obj == null)
+			if (obj == null || viewObject ==null)
 				return null;
 			GameObject Effect =(GameObject)Instantiate(obj);
 			EffectControl TempControl = Effect.AddComponent<EffectControl>();
 			TempControl.Speed = -3f;
-			
-			if(viewObject ==null)
-				return null;
 			
 			Effect.transform.position = viewObject.transform.position;
 			return Effect.GetComponent<ParticleSystem>();
