@@ -353,6 +353,7 @@ public class Manager_Sound : MonoBehaviour
 	// 사운드 OFF
 	public void StopSound()
 	{
+		IsBGMPause = true;
 		audioSource1.Pause();
 	}
 }

@@ -12,6 +12,11 @@ public class UI_Item : MonoBehaviour {
 		ItemReflash();
 	}
 
+	void OnDestroy()
+	{
+		ItemInstance.Clear();
+	}
+
 	// Use this for initialization
 	void Awake () {
 		float SetX = -(275);
@@ -35,7 +40,7 @@ public class UI_Item : MonoBehaviour {
 					].Name_EN;
 				}
 				catch{
-					break;
+					continue;
 				}
 
 				_gameobject = Manager_Instance.Instance.LoadPrefab("Prefabs/2D/ItemIndexSprite");

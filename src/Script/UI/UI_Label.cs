@@ -1797,8 +1797,8 @@ public class UI_Label : MonoBehaviour {
 			else
 			{	
 				int i = 29 - (int)((DateTime.Now - DateTime.Parse(PlayerData.GetString("AdTime"))).TotalMinutes);
-				int j = 60 -  (DateTime.Now - DateTime.Parse(PlayerData.GetString("AdTime"))).Seconds;
-				uilabel.text = "Next "+ i.ToString() +" : " + j.ToString();
+				int j = 59 -  (DateTime.Now - DateTime.Parse(PlayerData.GetString("AdTime"))).Seconds;
+				uilabel.text = "Next "+ i.ToString() +" : " + j.ToString("00");
 			}
 		}
 	}

@@ -295,7 +295,7 @@ public class UI_Button : MonoBehaviour {
 				else if( Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Armorupgrade < 10000 ) {
 					FrontZero = "1";
 				}
-				if( Manager_PlayerPrefs.Instance.Gold > Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Armorupgrade.ToString()].Buy_Money ) {
+				if( Manager_PlayerPrefs.Instance.Gold >= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Armorupgrade.ToString()].Buy_Money ) {
 					Manager_PlayerPrefs.Instance.Gold -= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Armorupgrade.ToString()].Buy_Money;
 					
 					Manager_PlayerPrefs.Equip tempEquip = Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex];
@@ -325,7 +325,7 @@ public class UI_Button : MonoBehaviour {
 				else if( Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].HPupgrade < 10000 ) {
 					FrontZero = "2";
 				}
-				if( Manager_PlayerPrefs.Instance.Gold > Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_H" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].HPupgrade.ToString()].Buy_Money ) {
+				if( Manager_PlayerPrefs.Instance.Gold >= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_H" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].HPupgrade.ToString()].Buy_Money ) {
 					Manager_PlayerPrefs.Instance.Gold -= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_H" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].HPupgrade.ToString()].Buy_Money;
 					
 					Manager_PlayerPrefs.Equip tempEquip = Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex];
@@ -355,7 +355,7 @@ public class UI_Button : MonoBehaviour {
 				else if( Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Damageupgrade < 10000 ) {
 					FrontZero = "3";
 				}
-				if( Manager_PlayerPrefs.Instance.Gold > Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Damageupgrade.ToString()].Buy_Money ) {
+				if( Manager_PlayerPrefs.Instance.Gold >= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Damageupgrade.ToString()].Buy_Money ) {
 					Manager_PlayerPrefs.Instance.Gold -= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Damageupgrade.ToString()].Buy_Money;
 
 					Manager_PlayerPrefs.Equip tempEquip = Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex];
@@ -408,7 +408,7 @@ public class UI_Button : MonoBehaviour {
 				else if( Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Rangeupgrade < 10000 ) {
 					FrontZero = "4";
 				}
-				if( Manager_PlayerPrefs.Instance.Gold > Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Rangeupgrade.ToString()].Buy_Money ) {
+				if( Manager_PlayerPrefs.Instance.Gold >= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Rangeupgrade.ToString()].Buy_Money ) {
 					Manager_PlayerPrefs.Instance.Gold -= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Rangeupgrade.ToString()].Buy_Money;
 					
 					Manager_PlayerPrefs.Equip tempEquip = Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex];
@@ -462,7 +462,7 @@ public class UI_Button : MonoBehaviour {
 				else if( Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].RateOfFireupgrade < 10000 ) {
 					FrontZero = "5";
 				}
-				if( Manager_PlayerPrefs.Instance.Gold > Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].RateOfFireupgrade.ToString()].Buy_Money ) {
+				if( Manager_PlayerPrefs.Instance.Gold >= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].RateOfFireupgrade.ToString()].Buy_Money ) {
 					Manager_PlayerPrefs.Instance.Gold -= Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].RateOfFireupgrade.ToString()].Buy_Money;
 					
 					Manager_PlayerPrefs.Equip tempEquip = Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex];

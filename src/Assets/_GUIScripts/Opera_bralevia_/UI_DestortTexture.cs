@@ -5,7 +5,7 @@ public class UI_DestortTexture : MonoBehaviour {
 	private Texture NowTexture;
 	// Use this for initialization
 	void Awake () {
-	
+		NowTexture = GetComponent<Renderer>().material.mainTexture;
 	}
 	
 	void Start () {

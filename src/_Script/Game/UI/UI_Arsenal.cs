@@ -68,5 +68,6 @@ public class UI_Arsenal : MonoBehaviour {
 		{
 			Destroy( temp );
 		}
+		TempPart.Clear();
 	}
 }

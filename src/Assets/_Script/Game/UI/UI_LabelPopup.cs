@@ -101,7 +101,7 @@ public class UI_LabelPopup : MonoBehaviour {
 	
 	private void StartWarning()
 	{
-		StopCoroutine("Warningco");
+		StopCoroutine("LabelCo");
 		if( WarningTime1 <= 0 )
 		{
 			WarningLabel1.text = Manager_CSV.Instance.CSVParser_String_TB._DataMap[WarningNumber.ToString()].Name_EN;

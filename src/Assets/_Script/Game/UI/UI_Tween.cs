@@ -89,11 +89,12 @@ public class UI_Tween : MonoBehaviour {
 		TargetPos.Normalize();
 		TargetPos *= Speed;
 		
-		while( true )
+		while( ( Position - MoveObject.transform.position ).magnitude > Speed )
 		{
-			transform.position += TargetPos;
+			MoveObject.transform.position += TargetPos;
 			yield return null;
 		}
+		MoveObject.transform.position = Position;
 	}
 	
 	private IEnumerator Alphacoru( UISprite AlphaObject, float Speed, bool IsIn )

@@ -188,7 +188,7 @@ public class UI_GarageTank : MonoBehaviour {
 		Manager_PlayerPrefs.Instance.DeleteTankIndex(Pageindex);
 		if (Manager_PlayerPrefs.Instance.NowTank == Pageindex )
 		{
-			Manager_PlayerPrefs.Instance.NowTank--;
+			Manager_PlayerPrefs.Instance.NowTank = Mathf.Max(Manager_PlayerPrefs.Instance.NowTank - 1, 0);
 			Manager_Instance.Instance.SlotTankSet();
 		}else if (Manager_PlayerPrefs.Instance.NowTank == 0) 
 		{
