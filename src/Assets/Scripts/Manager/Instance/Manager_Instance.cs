@@ -698,7 +698,7 @@ public class Manager_Instance : MonoBehaviour
 		
 		if (obj!=null)
 		{
-			for (int i=0;i<1;i++)
+			for (int i=0;i<SingleInstaceCount;i++)
 			{
 				GameObject unit =(GameObject)Instantiate(obj);
 				unit.GetComponent<Unit>().UnitInstanceName="Un_Aid_0002";
