@@ -154,25 +154,25 @@ public class Item : Objects {
 				}
 
 
-				int increaseLenght=0;
+				int IncreaseGoldPoint=0;
 				switch (Manager_PlayerPrefs.Instance.Difficulty) {
 
 				case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY:
 				default:
-					increaseLenght = (int)((Manager_PlayerPrefs.Instance.increaseGold * ItemPower) + ItemPower) + increaseCarrot;
+					IncreaseGoldPoint = (int)((Manager_PlayerPrefs.Instance.increaseGold * ItemPower) + ItemPower) + increaseCarrot;
 					break;
 				case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_NORMAL:
-					increaseLenght = (int)((Manager_PlayerPrefs.Instance.increaseGold * ItemPower) + ItemPower)*2 + increaseCarrot;
+					IncreaseGoldPoint = (int)((Manager_PlayerPrefs.Instance.increaseGold * ItemPower) + ItemPower)*2 + increaseCarrot;
 					break;
 				case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_HARD:
-					increaseLenght = (int)((Manager_PlayerPrefs.Instance.increaseGold * ItemPower) + ItemPower)*3 + increaseCarrot;
+					IncreaseGoldPoint = (int)((Manager_PlayerPrefs.Instance.increaseGold * ItemPower) + ItemPower)*3 + increaseCarrot;
 					break;
 				}
 
 
 
 
-				Manager_Instance.Instance.manager_ngui.InstanceHitLable (transform, gameObject.layer, "CARROT " + increaseLenght.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_GOLD);
+				Manager_Instance.Instance.manager_ngui.InstanceHitLable (transform, gameObject.layer, "CARROT " + IncreaseGoldPoint.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_GOLD);
 
 				MovePosition = new Vector3(-20f, 5f, 20f);
 				transform.LookAt (MovePosition, Vector3.up);
