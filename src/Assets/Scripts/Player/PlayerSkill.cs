@@ -22,15 +22,15 @@ public class PlayerSkill : MonoBehaviour
             BulletList = Manager_Instance.Instance.GetList("Cannon");
         }
         
-        float Xcoor_Start = -10f;
+        float StartOffset = -10f;
         VectorTemp.y = 15f;
         {
             for (int i = 0; i < FireCount; i++)
             {
                 BulletList[Cannon.Bulletnum].gameObject.SetActive(true);
                 VectorTemp.x = VectorTemp.x + UnityEngine.Random.Range(-3f, 3f);
-                VectorTemp.y = VectorTemp.y + UnityEngine.Random.Range(-3f, 3f) - Xcoor_Start;
-                VectorTemp.z = VectorTemp.z + Xcoor_Start;
+                VectorTemp.y = VectorTemp.y + UnityEngine.Random.Range(-3f, 3f) - StartOffset;
+                VectorTemp.z = VectorTemp.z + StartOffset;
                 BulletList[Cannon.Bulletnum].transform.position = VectorTemp;
                 BulletList[Cannon.Bulletnum].transform.rotation = VectorTempRot;
                 BulletList[Cannon.Bulletnum].GetComponent<Cannon>().damage = 100;
