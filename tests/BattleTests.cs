@@ -1,4 +1,4 @@
-// Jobs 2, 3, 4 and 6: play a stage, fight, boss wave and stage clear, drops and pick-ups.
+// Battles: play a stage, fight, boss wave and stage clear, drops and pick-ups.
 using System;
 using System.Collections.Generic;
 using System.Linq;

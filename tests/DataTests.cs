@@ -1,4 +1,4 @@
-// Job 1, its data half: every table Manager_CSV loads at the start is found and parsed, and stage 1 finds its rows.
+// The game's data: every table Manager_CSV loads at the start is found and parsed, and stage 1 finds its rows.
 using System;
 using System.Collections;
 using System.IO;

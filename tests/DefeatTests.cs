@@ -1,4 +1,4 @@
-// Jobs 5 and 8: defeat and continue; pause, resume and quit a battle.
+// Defeat and continue; pause, resume and quit a battle.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 9-12: the garage's tank slots, customizing and equip, upgrade, sell; driven by typed commands through the scene.
+// The garage's tank slots, customizing and equip, upgrade, sell; driven by typed commands through the scene.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 16 and 17: the option panel (sound, effects, reset, popups), the exit popup, and the language choice.
+// The option panel (sound, effects, reset, popups), the exit popup, and the language choice.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Job 18: a lost battle's best score reaches the ranking server stand-in and its answer lands in Ranking; with the server stopped the game logs it and goes on.
+// Ranking: a lost battle's best score reaches the ranking server stand-in and its answer lands in Ranking; with the server stopped the game logs it and goes on.
 using System;
 using System.IO;
 using System.Net;

@@ -1,4 +1,4 @@
-// Jobs 13-15: the arsenal, the shop, the free gift; driven by typed commands through the scene.
+// The arsenal, the shop, the free gift; driven by typed commands through the scene.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 7: the commander's skills in battle, touched on the skill buttons.
+// The commander's skills in battle, touched on the skill buttons.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Shared start-up for the job tests: a fresh PlayerPrefs folder, the scene, the first frames; a restart as a new process would do it.
+// Shared start-up for the tests that run the game: a fresh PlayerPrefs folder, the scene, the first frames; a restart as a new process would do it.
 using System;
 using System.IO;
 using System.Linq;

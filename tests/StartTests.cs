@@ -1,4 +1,4 @@
-// Jobs 1 and 19: the start makes or loads the save, and the save is protected.
+// The start makes or loads the save, and the save is protected.
 using System.IO;
 using System.Reflection;
 using UnityEngine;
