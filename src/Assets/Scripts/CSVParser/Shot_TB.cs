@@ -40,7 +40,7 @@ public class CSVParser_Shot_TB : CSVParser
 		{
 			Shot_TB _Shot_TB = new Shot_TB();
 			
-			_Shot_TB.hot_indexID = inputData[i++];
+			_Shot_TB.Shot_indexID = inputData[i++];
 			_Shot_TB.Name_KR = inputData[i++];
 			_Shot_TB.Name_EN = inputData[i++];
 			_Shot_TB.UserType = inputData[i++];
@@ -79,7 +79,7 @@ public class CSVParser_Shot_TB : CSVParser
 			_Shot_TB.Shell_Shot = inputData[i++];
 			_Shot_TB.Shell_Hit = inputData[i++];
 			
-			_DataMap.Add (_Shot_TB.hot_indexID, _Shot_TB);
+			_DataMap.Add (_Shot_TB.Shot_indexID, _Shot_TB);
 			
 			if( inputData.Length <= i )
 				break;
@@ -88,7 +88,7 @@ public class CSVParser_Shot_TB : CSVParser
 	
 	public struct Shot_TB
 	{
-		public string hot_indexID;
+		public string Shot_indexID;
 		public string Name_KR;
 		public string Name_EN;
 		public string UserType;
