@@ -684,9 +684,9 @@ public class Manager_PlayerPrefs : MonoBehaviour
 		while (true)
 		{
 			// 잠기는부분.
-			bool bOvrStage = false;
+			bool bRedraw = false;
 			if (Manager_CSV.Instance.CSVParser_Cd_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[CdItemNum].ItemType_Variable1].Level > UserLevel)
-				bOvrStage = true;
+				bRedraw = true;
 
 			// 계산
 			for (int i = 0; i < CommandoInstance.Length; i++)
@@ -695,11 +695,11 @@ public class Manager_PlayerPrefs : MonoBehaviour
 					continue;
 				if (CdItemNum == CommandoInstance[i].name)
 				{
-					bOvrStage = true;
+					bRedraw = true;
 					break;
 				}
 			}
-			if (bOvrStage == false)
+			if (bRedraw == false)
 				break;
 			Temp = Random.Range(1, Manager_CSV.Instance.CSVParser_Cd_TB._DataMap.Count + 1);
 			if (Temp < 10)
