@@ -239,32 +239,32 @@ public class Manager_PlayerPrefs : MonoBehaviour
 	#endregion
 	// 지휘관 아이템만 따로생성하는 부분.
 	#region
-	private string[] UpgradeTemp;
+	private string[] CommanderCells;
 
 	void CommanderSave(string info)
 	{
 		int Temp = 0;
-		UpgradeTemp = info.Split(',');
+		CommanderCells = info.Split(',');
 		Commander InsertCommander;
-		InsertCommander.Index = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.name = UpgradeTemp[Temp++];
-		InsertCommander.Nation = UpgradeTemp[Temp++];
-		InsertCommander.Rank = UpgradeTemp[Temp++];
-		InsertCommander.Saying = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.Grade = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.StatusType = UpgradeTemp[Temp++];
-		InsertCommander.Status = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.Skill1 = UpgradeTemp[Temp++];
-		InsertCommander.Skill1Tier = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.Skill2 = UpgradeTemp[Temp++];
-		InsertCommander.Skill2Tier = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.Skill3 = UpgradeTemp[Temp++];
-		InsertCommander.Skill3Tier = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.Skill4 = UpgradeTemp[Temp++];
-		InsertCommander.Skill4Tier = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.Skill5 = UpgradeTemp[Temp++];
-		InsertCommander.Skill5Tier = System.Convert.ToInt32(UpgradeTemp[Temp++]);
-		InsertCommander.TurretSkill = UpgradeTemp[Temp++];
+		InsertCommander.Index = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.name = CommanderCells[Temp++];
+		InsertCommander.Nation = CommanderCells[Temp++];
+		InsertCommander.Rank = CommanderCells[Temp++];
+		InsertCommander.Saying = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.Grade = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.StatusType = CommanderCells[Temp++];
+		InsertCommander.Status = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.Skill1 = CommanderCells[Temp++];
+		InsertCommander.Skill1Tier = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.Skill2 = CommanderCells[Temp++];
+		InsertCommander.Skill2Tier = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.Skill3 = CommanderCells[Temp++];
+		InsertCommander.Skill3Tier = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.Skill4 = CommanderCells[Temp++];
+		InsertCommander.Skill4Tier = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.Skill5 = CommanderCells[Temp++];
+		InsertCommander.Skill5Tier = System.Convert.ToInt32(CommanderCells[Temp++]);
+		InsertCommander.TurretSkill = CommanderCells[Temp++];
 
 		CommanderItem.Add(InsertCommander.Index, InsertCommander);
 	}
