@@ -44,7 +44,7 @@ public class CSVParser_SpawnPatton : CSVParser
 		{
 			SpawnPatton _SpawnPatton = new SpawnPatton();
 			
-			_SpawnPatton.SpawnPattern_indexID = System.Convert.ToString(inputData[i++]);
+			_SpawnPatton.SpawnPattern_indexID = inputData[i++];
 			_SpawnPatton.Postion01 = inputData[i++];
 			_SpawnPatton.Postion02 = inputData[i++];
 			_SpawnPatton.Postion03 = inputData[i++];

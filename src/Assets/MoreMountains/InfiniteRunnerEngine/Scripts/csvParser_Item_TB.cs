@@ -79,8 +79,8 @@ public class CSVParser_Item_TB : CSVParser
 			try { dataInfo.Sell_Available = System.Convert.ToBoolean( inputData[i++]); } catch { dataInfo.Sell_Available = false; }
 			try { dataInfo.Buy_Available = System.Convert.ToBoolean( inputData[i++]); } catch { dataInfo.Buy_Available = false; }
 			dataInfo.Status_IndexID = inputData[i++];
-			dataInfo.Item_Resource = System.Convert.ToString( inputData[i++]);
-			dataInfo.Icon_Resource = System.Convert.ToString( inputData[i++]);
+			dataInfo.Item_Resource = inputData[i++];
+			dataInfo.Icon_Resource = inputData[i++];
 			dataInfo.UnlockType = inputData[i++];
 			try { dataInfo.UnlockType_Variable1 = System.Convert.ToInt32( inputData[i++]); } catch { dataInfo.UnlockType_Variable1 = 0; }
 			try { dataInfo.UnlockType_Variable2 = System.Convert.ToInt32( inputData[i++]); } catch { dataInfo.UnlockType_Variable2 = 0; }
