@@ -338,7 +338,7 @@ public partial class SpawnInfo : MonoBehaviour
 
                 while (true)
                 {
-                    bool Isannihilation = false;
+                    bool IsAnyEnemyLive = false;
 
                     if (Bossinfo.GetComponent<Unit>().UnitInfo.IsLive == false)
                     {
@@ -349,12 +349,12 @@ public partial class SpawnInfo : MonoBehaviour
                     {
                         if (EnemyList[i].GetComponent<Unit>().UnitInfo.IsLive == true)
                         {
-                            Isannihilation = true;
+                            IsAnyEnemyLive = true;
                             break;
                         }
                     }
 
-                    if (Isannihilation == false)
+                    if (IsAnyEnemyLive == false)
                     {
                         SpawnIndex++;
                         IsBoss = false;
