@@ -271,8 +271,8 @@ public class Unit : Objects {
         }
 
         if(guns != null)
-            for (int gun = 0; gun < guns.Length; gun++)
-                guns[gun].BulletStateIndex = null;
+            for (int index = 0; index < guns.Length; index++)
+                guns[index].BulletStateIndex = null;
     }
 
     private void OnDisable () {
@@ -303,9 +303,9 @@ public class Unit : Objects {
         }
 
         if(guns != null)
-            for (int gun = 0; gun < guns.Length; gun++) {
-                guns[gun].BulletStateIndex = null;
-                guns[gun].StateDefanceignore = false;
+            for (int index = 0; index < guns.Length; index++) {
+                guns[index].BulletStateIndex = null;
+                guns[index].StateDefanceignore = false;
             }
 
         if(tag == "Enemy" && SpawnInfo.Bossinfo != null) {
