@@ -891,14 +891,14 @@ public class Unit : Objects {
 
     IEnumerator FireDamageCoroutine(float TotalFireDamage, float TotalCoolTime) {
         TotalCoolTime *= 0.001f;
-        float FramePerDamage = TotalFireDamage / TotalCoolTime;
+        float DamagePerSec = TotalFireDamage / TotalCoolTime;
         float TimeCount = 0f;
         while (TotalCoolTime > 0) {
-            HaveDamage(FramePerDamage * Time.deltaTime);
+            HaveDamage(DamagePerSec * Time.deltaTime);
             TimeCount += Time.deltaTime;
             TotalCoolTime -= Time.deltaTime;
             if (TimeCount > 1f) {
-                Manager_Instance.Instance.manager_ngui.InstanceHitLable(this.gameObject, FramePerDamage.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_HIT);
+                Manager_Instance.Instance.manager_ngui.InstanceHitLable(this.gameObject, DamagePerSec.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_HIT);
                 TimeCount -= 1f;
             }
             yield return 0;
