@@ -475,16 +475,16 @@ public class Unit : Objects {
     }
 
     private void Dead_ItemGroup() {
-        int TempNumber = UnityEngine.Random.Range(0, 100000);
+        int RandomNumber = UnityEngine.Random.Range(0, 100000);
         int MaxNumber = Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item1_Rate;
 
-        if (TempNumber < MaxNumber) {
+        if (RandomNumber < MaxNumber) {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item1_ID, this.transform.position);
-        } else if (TempNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item2_Rate)) {
+        } else if (RandomNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item2_Rate)) {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item2_ID, this.transform.position);
-        } else if (TempNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item3_Rate)) {
+        } else if (RandomNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item3_Rate)) {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item3_ID, this.transform.position);
-        } else if (TempNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item4_Rate)) {
+        } else if (RandomNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item4_Rate)) {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item4_ID, this.transform.position);
         } else {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item5_ID, this.transform.position);
