@@ -18,9 +18,9 @@ public class Plain : Unit
 		}
 		while(true)
 		{
-			float TimeIndex = Speed * Time.deltaTime;
-			transform.Translate(0, 0, TimeIndex,Space.Self);
-			MoveDistance -= TimeIndex;
+			float MoveStep = Speed * Time.deltaTime;
+			transform.Translate(0, 0, MoveStep,Space.Self);
+			MoveDistance -= MoveStep;
 			if(MoveDistance < 0)
 			{
 				float distAngleToTarget = Mathf.Acos(Mathf.Clamp(Vector3.Dot(transform.forward, dirToTarget),-1f,1f)) * Mathf.Rad2Deg;
@@ -66,9 +66,9 @@ public class Plain : Unit
 		yield return null;
 		while(true)
 		{
-			float TimeIndex = Speed * Time.deltaTime;
-			transform.Translate(0, 0, TimeIndex,Space.Self);
-			MoveDistance -= TimeIndex;
+			float MoveStep = Speed * Time.deltaTime;
+			transform.Translate(0, 0, MoveStep,Space.Self);
+			MoveDistance -= MoveStep;
 			if(MoveDistance < 0)
 			{
 				float distAngleToTarget = Mathf.Acos(Mathf.Clamp(Vector3.Dot(transform.forward, dirToTarget),-1f,1f)) * Mathf.Rad2Deg;
@@ -204,9 +204,9 @@ public class Plain : Unit
 			yield return null;
 			while(true)
 			{
-				float TimeIndex = Speed * Time.deltaTime;
-				transform.Translate(0, 0, TimeIndex,Space.Self);
-				MoveDistance -= TimeIndex;
+				float MoveStep = Speed * Time.deltaTime;
+				transform.Translate(0, 0, MoveStep,Space.Self);
+				MoveDistance -= MoveStep;
 				if(MoveDistance < 0)
 				{
 					float distAngleToTarget = Mathf.Acos(Mathf.Clamp(Vector3.Dot(transform.forward, dirToTarget),-1f,1f)) * Mathf.Rad2Deg;
@@ -254,9 +254,9 @@ public class Plain : Unit
 			yield return null;
 			while(true)
 			{
-				float TimeIndex = Speed * Time.deltaTime;
-				transform.Translate(0, 0, TimeIndex,Space.Self);
-				MoveDistance -= TimeIndex;
+				float MoveStep = Speed * Time.deltaTime;
+				transform.Translate(0, 0, MoveStep,Space.Self);
+				MoveDistance -= MoveStep;
 				if(MoveDistance < 0)
 				{
 					float distAngleToTarget = Mathf.Acos(Mathf.Clamp(Vector3.Dot(transform.forward, dirToTarget),-1f,1f)) * Mathf.Rad2Deg;
