@@ -125,49 +125,49 @@ public partial class SpawnInfo : MonoBehaviour
 	void CheckDay ()
 	{
 		MaxDayIndex = 1;
-		int TempInt = 1;
+		int SpawnNumber = 1;
 
 		switch (Manager_PlayerPrefs.Instance.Difficulty) {
 
 		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_EASY:
 			while(true){
-				string StageName = "Parts" + StageIndex.ToString ("000") + "_" + DayIndex.ToString ("000") + "_" + TempInt.ToString ("000");
-				if(Manager_CSV.Instance.CSVParser_SpawnGrupeE_TB._DataMap [StageName].Next_PartsSubList == 0){
+				string RowName = "Parts" + StageIndex.ToString ("000") + "_" + DayIndex.ToString ("000") + "_" + SpawnNumber.ToString ("000");
+				if(Manager_CSV.Instance.CSVParser_SpawnGrupeE_TB._DataMap [RowName].Next_PartsSubList == 0){
 					MaxDayIndex++;
 				}else{
 					break;
 				}
-				TempInt++;
+				SpawnNumber++;
 			}break;
 		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_NORMAL:
 			while(true){
-				string StageName = "Parts" + StageIndex.ToString ("000") + "_" + DayIndex.ToString ("000") + "_" + TempInt.ToString ("000");
-				if(Manager_CSV.Instance.CSVParser_SpawnGrupeN_TB._DataMap [StageName].Next_PartsSubList == 0){
+				string RowName = "Parts" + StageIndex.ToString ("000") + "_" + DayIndex.ToString ("000") + "_" + SpawnNumber.ToString ("000");
+				if(Manager_CSV.Instance.CSVParser_SpawnGrupeN_TB._DataMap [RowName].Next_PartsSubList == 0){
 					MaxDayIndex++;
 				}else{
 					break;
 				}
-				TempInt++;
+				SpawnNumber++;
 			}break;
 		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_HARD:
 			while(true){
-				string StageName = "Parts" + StageIndex.ToString ("000") + "_" + DayIndex.ToString ("000") + "_" + TempInt.ToString ("000");
-				if(Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB._DataMap [StageName].Next_PartsSubList == 0){
+				string RowName = "Parts" + StageIndex.ToString ("000") + "_" + DayIndex.ToString ("000") + "_" + SpawnNumber.ToString ("000");
+				if(Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB._DataMap [RowName].Next_PartsSubList == 0){
 					MaxDayIndex++;
 				}else{
 					break;
 				}
-				TempInt++;
+				SpawnNumber++;
 			}break;
 		case Manager_PlayerPrefs.DIFFICULTY.DIFFICULTY_INFINITY:
 			while(true){
-				string StageName = "Parts" + StageIndex.ToString ("000") + "_" + DayIndex.ToString ("000") + "_" + TempInt.ToString ("000");
-				if(Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB._DataMap [StageName].Next_PartsSubList == 0){
+				string RowName = "Parts" + StageIndex.ToString ("000") + "_" + DayIndex.ToString ("000") + "_" + SpawnNumber.ToString ("000");
+				if(Manager_CSV.Instance.CSVParser_SpawnGrupeH_TB._DataMap [RowName].Next_PartsSubList == 0){
 					MaxDayIndex++;
 				}else{
 					break;
 				}
-				TempInt++;
+				SpawnNumber++;
 			}break;
 		}
 	}
