@@ -271,8 +271,8 @@ public class Unit : Objects {
         }
 
         if(guns != null)
-            for (int gun = 0; gun < guns.Length; gun++)
-                guns[gun].BulletStateIndex = null;
+            for (int index = 0; index < guns.Length; index++)
+                guns[index].BulletStateIndex = null;
     }
 
     private void OnDisable () {
@@ -303,9 +303,9 @@ public class Unit : Objects {
         }
 
         if(guns != null)
-            for (int gun = 0; gun < guns.Length; gun++) {
-                guns[gun].BulletStateIndex = null;
-                guns[gun].StateDefanceignore = false;
+            for (int index = 0; index < guns.Length; index++) {
+                guns[index].BulletStateIndex = null;
+                guns[index].StateDefanceignore = false;
             }
 
         if(tag == "Enemy" && SpawnInfo.Bossinfo != null) {
@@ -475,16 +475,16 @@ public class Unit : Objects {
     }
 
     private void Dead_ItemGroup() {
-        int TempNumber = UnityEngine.Random.Range(0, 100000);
+        int RandomNumber = UnityEngine.Random.Range(0, 100000);
         int MaxNumber = Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item1_Rate;
 
-        if (TempNumber < MaxNumber) {
+        if (RandomNumber < MaxNumber) {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item1_ID, this.transform.position);
-        } else if (TempNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item2_Rate)) {
+        } else if (RandomNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item2_Rate)) {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item2_ID, this.transform.position);
-        } else if (TempNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item3_Rate)) {
+        } else if (RandomNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item3_Rate)) {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item3_ID, this.transform.position);
-        } else if (TempNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item4_Rate)) {
+        } else if (RandomNumber < (MaxNumber += Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item4_Rate)) {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item4_ID, this.transform.position);
         } else {
             Manager_Instance.Instance.SpawnItemList(Manager_CSV.Instance.CSVParser_DropRate_TB._DataMap[UnitInfo.DropGroup_IndexID].Item5_ID, this.transform.position);
@@ -891,14 +891,14 @@ public class Unit : Objects {
 
     IEnumerator FireDamageCoroutine(float TotalFireDamage, float TotalCoolTime) {
         TotalCoolTime *= 0.001f;
-        float FramePerDamage = TotalFireDamage / TotalCoolTime;
+        float DamagePerSec = TotalFireDamage / TotalCoolTime;
         float TimeCount = 0f;
         while (TotalCoolTime > 0) {
-            HaveDamage(FramePerDamage * Time.deltaTime);
+            HaveDamage(DamagePerSec * Time.deltaTime);
             TimeCount += Time.deltaTime;
             TotalCoolTime -= Time.deltaTime;
             if (TimeCount > 1f) {
-                Manager_Instance.Instance.manager_ngui.InstanceHitLable(this.gameObject, FramePerDamage.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_HIT);
+                Manager_Instance.Instance.manager_ngui.InstanceHitLable(this.gameObject, DamagePerSec.ToString(), UI_HitLable.LABELTYPE.LABELTYPE_HIT);
                 TimeCount -= 1f;
             }
             yield return 0;
