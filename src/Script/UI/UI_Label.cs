@@ -992,10 +992,10 @@ public class UI_Label : MonoBehaviour {
 				
 			}
 			try{
-			int BEFORE = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_D"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Armorupgrade + 1)].ItemType_Variable1.ToString());
-			int AFTER = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_D"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Armorupgrade].ItemType_Variable1.ToString());
+			int nextValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_D"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Armorupgrade + 1)].ItemType_Variable1.ToString());
+			int nowValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_D"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Armorupgrade].ItemType_Variable1.ToString());
 
-			uilabel.text = (BEFORE - AFTER).ToString();
+			uilabel.text = (nextValue - nowValue).ToString();
 			}
 			catch
 			{
@@ -1072,10 +1072,10 @@ public class UI_Label : MonoBehaviour {
 				
 			}
 			try{
-			int BEFORE = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_H"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].HPupgrade+1)].ItemType_Variable1.ToString());
-			int AFTER = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_H"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].HPupgrade].ItemType_Variable1.ToString());
+			int nextValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_H"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].HPupgrade+1)].ItemType_Variable1.ToString());
+			int nowValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_By_H"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].HPupgrade].ItemType_Variable1.ToString());
 			
-			uilabel.text = (BEFORE - AFTER).ToString();
+			uilabel.text = (nextValue - nowValue).ToString();
 			}
 			catch
 			{
@@ -1151,10 +1151,10 @@ public class UI_Label : MonoBehaviour {
 				
 			}
 			try{
-			int BEFORE = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Damageupgrade+1)].ItemType_Variable1.ToString());
-			int AFTER = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Damageupgrade].ItemType_Variable1.ToString());
+			int nextValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Damageupgrade+1)].ItemType_Variable1.ToString());
+			int nowValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Damageupgrade].ItemType_Variable1.ToString());
 			
-			uilabel.text = (BEFORE - AFTER).ToString();
+			uilabel.text = (nextValue - nowValue).ToString();
 			}
 			catch
 			{
@@ -1231,10 +1231,10 @@ public class UI_Label : MonoBehaviour {
 				
 			}
 			try{
-			int BEFORE = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Rangeupgrade+1)].ItemType_Variable1.ToString());
-			int AFTER = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Rangeupgrade].ItemType_Variable1.ToString());
+			int nextValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Rangeupgrade+1)].ItemType_Variable1.ToString());
+			int nowValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].Rangeupgrade].ItemType_Variable1.ToString());
 			
-			uilabel.text = (BEFORE - AFTER).ToString();
+			uilabel.text = (nextValue - nowValue).ToString();
 			}
 			catch
 			{
@@ -1311,10 +1311,10 @@ public class UI_Label : MonoBehaviour {
 				
 			}	
 			try{
-			int BEFORE = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].RateOfFireupgrade+1)].ItemType_Variable1.ToString());
-			int AFTER = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].RateOfFireupgrade].ItemType_Variable1.ToString());
+			int nextValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F"+FrontZero2+(Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].RateOfFireupgrade+1)].ItemType_Variable1.ToString());
+			int nowValue = Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F"+FrontZero+Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.SelectItemIndex].RateOfFireupgrade].ItemType_Variable1.ToString());
 			
-			uilabel.text = (BEFORE - AFTER).ToString();
+			uilabel.text = (nextValue - nowValue).ToString();
 			}
 			catch
 			{
