@@ -15,7 +15,7 @@ public class UI_FreeGift : MonoBehaviour {
 
 	// Use this for initialization
 	void OnEnable () {
-		Hotkey++;
+		EnableCount++;
 		int randomNum = Random.Range(0, 2);
 		if (!IsEarn) 
 		{
@@ -43,7 +43,7 @@ public class UI_FreeGift : MonoBehaviour {
 			StartCoroutine(LabelCo(GetCoins));
 		}
 	}
-	private	int		Hotkey = 0;
+	private	int		EnableCount = 0;
 
 	IEnumerator LabelCo(int GetCoins) {
 		Vector3 JumpPos =	new	Vector3(0,0,0);
