@@ -10,9 +10,9 @@ public class UI_defanceProgress : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float hpRatio = Manager_Instance.Instance.PlayerTank.GetComponent<Tank_Player>().UnitInfo.NowDefance 
+		float defanceRatio = Manager_Instance.Instance.PlayerTank.GetComponent<Tank_Player>().UnitInfo.NowDefance 
 		/ Manager_Instance.Instance.PlayerTank.GetComponent<Tank_Player>().UnitInfo.Defance;
 
-		GetComponent<UIProgressBar>().value = Mathf.Clamp01(hpRatio);
+		GetComponent<UIProgressBar>().value = Mathf.Clamp01(defanceRatio);
 	}
 }

@@ -13,8 +13,8 @@ public class UI_BossProgress : MonoBehaviour
         {
             if (SpawnInfo.Bossinfo != null)
             {
-                float temp = (SpawnInfo.Bossinfo.UnitInfo.HP / (float)SpawnInfo.Bossinfo.UnitInfo.MaxHP);
-                GetComponent<UIProgressBar>().value = Mathf.Clamp01(temp);
+                float hpRatio = (SpawnInfo.Bossinfo.UnitInfo.HP / (float)SpawnInfo.Bossinfo.UnitInfo.MaxHP);
+                GetComponent<UIProgressBar>().value = Mathf.Clamp01(hpRatio);
             }
             else { GetComponent<UIProgressBar>().value = 0; }
         }
@@ -22,8 +22,8 @@ public class UI_BossProgress : MonoBehaviour
         {
             if (SpawnInfo.Bossinfo != null)
             {
-                float temp = (SpawnInfo.Bossinfo.UnitInfo.NowDefance / (float)SpawnInfo.Bossinfo.UnitInfo.Defance);
-                GetComponent<UIProgressBar>().value = Mathf.Clamp01(temp);
+                float defanceRatio = (SpawnInfo.Bossinfo.UnitInfo.NowDefance / (float)SpawnInfo.Bossinfo.UnitInfo.Defance);
+                GetComponent<UIProgressBar>().value = Mathf.Clamp01(defanceRatio);
             }
             else { GetComponent<UIProgressBar>().value = 0; }
         }

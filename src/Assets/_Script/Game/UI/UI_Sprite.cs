@@ -21,15 +21,15 @@ public class UI_Sprite : MonoBehaviour {
 	{
 		if( gameObject.name == "PlayerHPbarSprite" )
 		{
-			float A = Manager_Instance.Instance.PlayerTank.GetComponent<Tank_Player>().UnitInfo.HP/Manager_Instance.Instance.PlayerTank.GetComponent<Tank_Player>().UnitInfo.MaxHP;
-		    GetComponent<UIProgressBar>().value = Mathf.Clamp01( A );
+			float ratio = Manager_Instance.Instance.PlayerTank.GetComponent<Tank_Player>().UnitInfo.HP/Manager_Instance.Instance.PlayerTank.GetComponent<Tank_Player>().UnitInfo.MaxHP;
+		    GetComponent<UIProgressBar>().value = Mathf.Clamp01( ratio );
 		}
 		else if( gameObject.name == "HPbarSprite" )
 		{
 			if( ProgressObject == null ) return;
 			
-			float A = ProgressObject.GetComponent<Unit>().UnitInfo.HP/ProgressObject.GetComponent<Unit>().UnitInfo.MaxHP;
-		    GetComponent<UIProgressBar>().value = Mathf.Clamp01( A );
+			float ratio = ProgressObject.GetComponent<Unit>().UnitInfo.HP/ProgressObject.GetComponent<Unit>().UnitInfo.MaxHP;
+		    GetComponent<UIProgressBar>().value = Mathf.Clamp01( ratio );
 			if( ProgressObject.GetComponent<Unit>().UnitInfo.IsLive == false )
 			{
 				transform.parent.position = new Vector3( 999999, 1000000000, 100000000000 );
