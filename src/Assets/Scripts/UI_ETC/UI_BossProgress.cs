@@ -13,7 +13,7 @@ public class UI_BossProgress : MonoBehaviour
         {
             if (SpawnInfo.Bossinfo != null)
             {
-                float hpRatio = (SpawnInfo.Bossinfo.UnitInfo.HP / (float)SpawnInfo.Bossinfo.UnitInfo.MaxHP);
+                float hpRatio = (SpawnInfo.Bossinfo.UnitInfo.HP / SpawnInfo.Bossinfo.UnitInfo.MaxHP);
                 GetComponent<UIProgressBar>().value = Mathf.Clamp01(hpRatio);
             }
             else { GetComponent<UIProgressBar>().value = 0; }
@@ -22,7 +22,7 @@ public class UI_BossProgress : MonoBehaviour
         {
             if (SpawnInfo.Bossinfo != null)
             {
-                float defanceRatio = (SpawnInfo.Bossinfo.UnitInfo.NowDefance / (float)SpawnInfo.Bossinfo.UnitInfo.Defance);
+                float defanceRatio = (SpawnInfo.Bossinfo.UnitInfo.NowDefance / SpawnInfo.Bossinfo.UnitInfo.Defance);
                 GetComponent<UIProgressBar>().value = Mathf.Clamp01(defanceRatio);
             }
             else { GetComponent<UIProgressBar>().value = 0; }
