@@ -107,12 +107,12 @@ public class UI_Equip : MonoBehaviour
 
 
 
-				int Checking = 0;
+				int skillCount = 0;
 				try
 				{
 					if (Manager_CSV.Instance.CSVParser_Skill_TB._DataMap.ContainsKey(Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill1))
 						Instances.transform.FindChild("UpgrageInfoSprite/Skill1InfoButton").GetComponent<UISprite>().spriteName = Manager_CSV.Instance.CSVParser_Skill_TB._DataMap[Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill1].Icon + Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill1Tier;
-					Checking++;
+					skillCount++;
 				}
 				catch
 				{ } 
@@ -122,7 +122,7 @@ public class UI_Equip : MonoBehaviour
 					if (Manager_CSV.Instance.CSVParser_Skill_TB._DataMap.ContainsKey(Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill2))
 						Instances.transform.FindChild("UpgrageInfoSprite/Skill2InfoButton").GetComponent<UISprite>().spriteName = Manager_CSV.Instance.CSVParser_Skill_TB._DataMap[Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill2].Icon + Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill2Tier;
 
-					Checking++;
+					skillCount++;
 				}
 				catch
 				{ }
@@ -132,7 +132,7 @@ public class UI_Equip : MonoBehaviour
 					if (Manager_CSV.Instance.CSVParser_Skill_TB._DataMap.ContainsKey(Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill3))
 						Instances.transform.FindChild("UpgrageInfoSprite/Skill3InfoButton").GetComponent<UISprite>().spriteName = Manager_CSV.Instance.CSVParser_Skill_TB._DataMap[Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill3].Icon + Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill3Tier;
 
-					Checking++;
+					skillCount++;
 				}
 				catch
 				{ }
@@ -142,7 +142,7 @@ public class UI_Equip : MonoBehaviour
 					if (Manager_CSV.Instance.CSVParser_Skill_TB._DataMap.ContainsKey(Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill4))
 					Instances.transform.FindChild("UpgrageInfoSprite/Skill4InfoButton").GetComponent<UISprite>().spriteName = Manager_CSV.Instance.CSVParser_Skill_TB._DataMap[Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill4].Icon + Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill4Tier;
 
-					Checking++;
+					skillCount++;
 				}
 				catch
 				{ }
@@ -152,23 +152,23 @@ public class UI_Equip : MonoBehaviour
 					if (Manager_CSV.Instance.CSVParser_Skill_TB._DataMap.ContainsKey(Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill5))
 					Instances.transform.FindChild("UpgrageInfoSprite/Skill5InfoButton").GetComponent<UISprite>().spriteName = Manager_CSV.Instance.CSVParser_Skill_TB._DataMap[Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill5].Icon + Manager_PlayerPrefs.Instance.CommanderItem[(int)c.Value.Index].Skill5Tier;
 
-					Checking++;
+					skillCount++;
 				}
 				catch
 				{ }
 
 
 
-				if (Checking < 2)
+				if (skillCount < 2)
 					Instances.transform.FindChild("UpgrageInfoSprite/Skill2InfoButton").gameObject.SetActive(false);
 
-				if (Checking < 3)
+				if (skillCount < 3)
 					Instances.transform.FindChild("UpgrageInfoSprite/Skill3InfoButton").gameObject.SetActive(false);
 
-				if (Checking < 4)
+				if (skillCount < 4)
 					Instances.transform.FindChild("UpgrageInfoSprite/Skill4InfoButton").gameObject.SetActive(false);
 
-				if (Checking < 5)
+				if (skillCount < 5)
 					Instances.transform.FindChild("UpgrageInfoSprite/Skill5InfoButton").gameObject.SetActive(false);
 
 				Y -= 210.0f;
