@@ -492,10 +492,10 @@ public class Manager_NGUI : MonoBehaviour {
 	/// <summary>
 	/// 특정 위치에서 Y좌표로 사라지는 라벨
 	/// </summary>
-	public void InstanceHitLable(Transform ransform, int layer , string Text , UI_HitLable.LABELTYPE labeltype) {
+	public void InstanceHitLable(Transform targetTransform, int layer , string Text , UI_HitLable.LABELTYPE labeltype) {
 
 		HitLabel[nowHitLable].gameObject.SetActive(true);
-		HitLabel[ nowHitLable ].GetComponent<UI_HitLable>().TextSetting(ransform ,layer, Text , labeltype);
+		HitLabel[ nowHitLable ].GetComponent<UI_HitLable>().TextSetting(targetTransform ,layer, Text , labeltype);
 
 		nowHitLable ++;
 		
