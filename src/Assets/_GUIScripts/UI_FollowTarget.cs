@@ -28,8 +28,8 @@ public class UI_FollowTarget : MonoBehaviour {
 		Camera targetCamera = NGUITools.FindCameraForLayer(target.layer); //플레이어의 레이어에 카메라가 있는 것을 찾음.
 		Camera myCamera = NGUITools.FindCameraForLayer(this.gameObject.layer);//보여지는 UI 함에서 카메라를 찾는다.
 		
-		Vector3 tartrgetpos = targetCamera.WorldToScreenPoint(target.transform.position);//월드좌표를 스크린 좌표로
-		Vector3 temppos = myCamera.ScreenToWorldPoint(tartrgetpos);//다시 스크린 좌표를 월드좌표로
+		Vector3 screenPos = targetCamera.WorldToScreenPoint(target.transform.position);//월드좌표를 스크린 좌표로
+		Vector3 temppos = myCamera.ScreenToWorldPoint(screenPos);//다시 스크린 좌표를 월드좌표로
 		if (temppos.z < 0) 
 		{
 			temppos.z = 100000000;
