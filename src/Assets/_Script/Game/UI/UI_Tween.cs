@@ -85,13 +85,13 @@ public class UI_Tween : MonoBehaviour {
 	
 	private IEnumerator TweenBounceMovecoru( GameObject MoveObject, Vector3 Position, float Speed )
 	{
-		Vector3 TargetPos = Position - MoveObject.transform.position;
-		TargetPos.Normalize();
-		TargetPos *= Speed;
+		Vector3 Step = Position - MoveObject.transform.position;
+		Step.Normalize();
+		Step *= Speed;
 		
 		while( ( Position - MoveObject.transform.position ).magnitude > Speed )
 		{
-			MoveObject.transform.position += TargetPos;
+			MoveObject.transform.position += Step;
 			yield return null;
 		}
 		MoveObject.transform.position = Position;
