@@ -15,7 +15,7 @@ public class UI_Arsenal : MonoBehaviour {
 		
 		
 		
-		float DepthX = -275;
+		float PositionX = -275;
 		
 		string TempPartsType;
 		switch( Manager_NGUI.NowArsenalParamater )
@@ -55,10 +55,10 @@ public class UI_Arsenal : MonoBehaviour {
 			GameObject Instances = (GameObject)GameObject.Instantiate( Manager_Instance.Instance.LoadPrefab("Prefabs/2D/ArsenalScroll") );
 			Instances.transform.parent = this.transform;
 			Instances.transform.localScale = Vector3.one;
-			TweenPosition.Begin( Instances , 0 , new Vector3( DepthX , 0 , 0 ) );
+			TweenPosition.Begin( Instances , 0 , new Vector3( PositionX , 0 , 0 ) );
 			Instances.GetComponent<UI_ItemInfo>().ItemInfo = Item;
 			TempPart.Add( Instances );
-			DepthX += 260;
+			PositionX += 260;
 		}
 	}
 	
