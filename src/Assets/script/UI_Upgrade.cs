@@ -203,9 +203,9 @@ public class UI_Upgrade : MonoBehaviour {
 	}
 	private void OnDisable()
 	{
-		foreach ( GameObject _list in TempPart )
+		foreach ( GameObject part in TempPart )
 		{
-			Destroy( _list );
+			Destroy( part );
 		}
 		TempPart = new List<GameObject>();
 	}
