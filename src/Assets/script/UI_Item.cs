@@ -197,11 +197,11 @@ public class UI_Item : MonoBehaviour {
 	
 	private static void BuyCheck( string CommanderName , GameObject Instances ){
 		
-		foreach( KeyValuePair< int , Manager_PlayerPrefs.Commander > Itemname in Manager_PlayerPrefs.Instance.CommanderItem )
+		foreach( KeyValuePair< int , Manager_PlayerPrefs.Commander > OwnedCommander in Manager_PlayerPrefs.Instance.CommanderItem )
 		{
-			if( Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Itemname.Value.name].ItemType_Variable1 == CommanderName )
+			if( Manager_CSV.Instance.CSVParser_Item_TB._DataMap[OwnedCommander.Value.name].ItemType_Variable1 == CommanderName )
 			{
-				if( EquipSet( (int)Itemname.Value.Index ) ){
+				if( EquipSet( (int)OwnedCommander.Value.Index ) ){
 					Instances.transform.FindChild("ItemBuyButton/ItemCostLabel").GetComponent<UILabel>().text = "SELECT";
 					
 					Instances.transform.FindChild("ItemBuyButton/ItemSprite").GetComponent<UISprite>().spriteName = "invisiable";
