@@ -145,8 +145,8 @@ public class Tank_Player : Tank
     {
         FrontZero = null;
 
-        Turret[] _BulletList = Tank_Turret1.GetComponentsInChildren<Turret>();
-        for (int i = 0; i < _BulletList.Length; i++)
+        Turret[] _TurretList = Tank_Turret1.GetComponentsInChildren<Turret>();
+        for (int i = 0; i < _TurretList.Length; i++)
         {
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].Damageupgrade < 10)
@@ -166,12 +166,12 @@ public class Tank_Player : Tank
                 FrontZero = "3";
             }
 
-            _BulletList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Damage;
+            _TurretList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Damage;
 
-            _BulletList[i].powerDamage = _BulletList[i].powerDamage +
-                _BulletList[i].powerDamage * Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f;
+            _TurretList[i].powerDamage = _TurretList[i].powerDamage +
+                _TurretList[i].powerDamage * Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f;
 
-            _BulletList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Attack_Min;
+            _TurretList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Attack_Min;
 
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].Rangeupgrade < 10)
@@ -190,10 +190,10 @@ public class Tank_Player : Tank
             {
                 FrontZero = "4";
             }
-            _BulletList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Attack_Max;
+            _TurretList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Attack_Max;
 
-            _BulletList[i].Range_Max = _BulletList[i].Range_Max +
-                _BulletList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].Range_Max = _TurretList[i].Range_Max +
+                _TurretList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].RateOfFireupgrade < 10)
             {
@@ -211,17 +211,17 @@ public class Tank_Player : Tank
             {
                 FrontZero = "5";
             }
-            _BulletList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].FireRate;
+            _TurretList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].FireRate;
 
-            _BulletList[i].firePerSec = _BulletList[i].firePerSec -
-                _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].firePerSec = _TurretList[i].firePerSec -
+                _TurretList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Explosion_Range;
-            _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].ContinueTime;
-            _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].StatusID;
-            _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Explosion_Range;
+            _TurretList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].ContinueTime;
+            _TurretList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].StatusID;
+            _TurretList[i].SetFireInvaliTime();
+            _TurretList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret1].name].ItemType_Variable1].Sound_Attack;
         }
     }
 
@@ -229,11 +229,11 @@ public class Tank_Player : Tank
     {
 
         FrontZero = null;
-        Turret[] _BulletList = Tank_Turret2.GetComponentsInChildren<Turret>();
+        Turret[] _TurretList = Tank_Turret2.GetComponentsInChildren<Turret>();
         if (Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2 == -1)
             return;
 
-        for (int i = 0; i < _BulletList.Length; i++)
+        for (int i = 0; i < _TurretList.Length; i++)
         {
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].Damageupgrade < 10)
             {
@@ -252,12 +252,12 @@ public class Tank_Player : Tank
                 FrontZero = "3";
             }
 
-            _BulletList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Damage;
+            _TurretList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Damage;
 
-            _BulletList[i].powerDamage = _BulletList[i].powerDamage +
-                 _BulletList[i].powerDamage * Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f;
+            _TurretList[i].powerDamage = _TurretList[i].powerDamage +
+                 _TurretList[i].powerDamage * Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f;
 
-            _BulletList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Attack_Min;
+            _TurretList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Attack_Min;
 
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].Rangeupgrade < 10)
@@ -277,11 +277,11 @@ public class Tank_Player : Tank
                 FrontZero = "4";
             }
 
-            _BulletList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Attack_Max;
+            _TurretList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Attack_Max;
 
-            _BulletList[i].Range_Max = _BulletList[i].Range_Max +
-                _BulletList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
-            print(_BulletList[i].Range_Max);
+            _TurretList[i].Range_Max = _TurretList[i].Range_Max +
+                _TurretList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            print(_TurretList[i].Range_Max);
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].RateOfFireupgrade < 10)
             {
                 FrontZero = "5000";
@@ -298,17 +298,17 @@ public class Tank_Player : Tank
             {
                 FrontZero = "5";
             }
-            _BulletList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].FireRate;
+            _TurretList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].FireRate;
 
-            _BulletList[i].firePerSec = _BulletList[i].firePerSec -
-                _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].firePerSec = _TurretList[i].firePerSec -
+                _TurretList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Explosion_Range;
-            _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].ContinueTime;
-            _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].StatusID;
-            _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Explosion_Range;
+            _TurretList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].ContinueTime;
+            _TurretList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].StatusID;
+            _TurretList[i].SetFireInvaliTime();
+            _TurretList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret2].name].ItemType_Variable1].Sound_Attack;
 
         }
     }
@@ -316,12 +316,12 @@ public class Tank_Player : Tank
     public void Turret3Set()
     {
         FrontZero = null;
-        Turret[] _BulletList = Tank_Turret3.GetComponentsInChildren<Turret>();
+        Turret[] _TurretList = Tank_Turret3.GetComponentsInChildren<Turret>();
 
         if (Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3 == -1)
             return;
 
-        for (int i = 0; i < _BulletList.Length; i++)
+        for (int i = 0; i < _TurretList.Length; i++)
         {
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].Damageupgrade < 10)
             {
@@ -339,12 +339,12 @@ public class Tank_Player : Tank
             {
                 FrontZero = "3";
             }
-            _BulletList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Damage;
+            _TurretList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Damage;
 
-            _BulletList[i].powerDamage = _BulletList[i].powerDamage +
-               _BulletList[i].powerDamage * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].powerDamage = _TurretList[i].powerDamage +
+               _TurretList[i].powerDamage * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Attack_Min;
+            _TurretList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Attack_Min;
 
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].Rangeupgrade < 10)
@@ -364,10 +364,10 @@ public class Tank_Player : Tank
                 FrontZero = "4";
             }
 
-            _BulletList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Attack_Max;
+            _TurretList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Attack_Max;
 
-            _BulletList[i].Range_Max = _BulletList[i].Range_Max +
-                _BulletList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].Range_Max = _TurretList[i].Range_Max +
+                _TurretList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].RateOfFireupgrade < 10)
             {
                 FrontZero = "5000";
@@ -385,15 +385,15 @@ public class Tank_Player : Tank
                 FrontZero = "5";
             }
      
-            _BulletList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].FireRate;
+            _TurretList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].FireRate;
 
-            _BulletList[i].firePerSec = _BulletList[i].firePerSec - _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Explosion_Range;
-            _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].ContinueTime;
-            _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].StatusID;
-            _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].firePerSec = _TurretList[i].firePerSec - _TurretList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Explosion_Range;
+            _TurretList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].ContinueTime;
+            _TurretList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].StatusID;
+            _TurretList[i].SetFireInvaliTime();
+            _TurretList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret3].name].ItemType_Variable1].Sound_Attack;
 
 
         }
@@ -402,11 +402,11 @@ public class Tank_Player : Tank
     public void Turret4Set()
     {
         FrontZero = null;
-        Turret[] _BulletList = Tank_Turret4.GetComponentsInChildren<Turret>();
+        Turret[] _TurretList = Tank_Turret4.GetComponentsInChildren<Turret>();
         if (Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4 == -1)
             return;
 
-        for (int i = 0; i < _BulletList.Length; i++)
+        for (int i = 0; i < _TurretList.Length; i++)
         {
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].Damageupgrade < 10)
@@ -426,11 +426,11 @@ public class Tank_Player : Tank
                 FrontZero = "3";
             }
 
-            _BulletList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Damage;
+            _TurretList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Damage;
 
-            _BulletList[i].powerDamage = _BulletList[i].powerDamage + _BulletList[i].powerDamage * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].powerDamage = _TurretList[i].powerDamage + _TurretList[i].powerDamage * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Attack_Min;
+            _TurretList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Attack_Min;
 
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].Rangeupgrade < 10)
@@ -450,10 +450,10 @@ public class Tank_Player : Tank
                 FrontZero = "4";
             }
 
-            _BulletList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Attack_Max;
+            _TurretList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Attack_Max;
 
-            _BulletList[i].Range_Max = _BulletList[i].Range_Max +
-                _BulletList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].Range_Max = _TurretList[i].Range_Max +
+                _TurretList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].RateOfFireupgrade < 10)
             {
@@ -472,17 +472,17 @@ public class Tank_Player : Tank
                 FrontZero = "5";
             }
 
-            _BulletList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].FireRate;
+            _TurretList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].FireRate;
 
-            _BulletList[i].firePerSec = _BulletList[i].firePerSec -
-               _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].firePerSec = _TurretList[i].firePerSec -
+               _TurretList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Explosion_Range;
-            _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].ContinueTime;
-            _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].StatusID;
-            _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Explosion_Range;
+            _TurretList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].ContinueTime;
+            _TurretList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].StatusID;
+            _TurretList[i].SetFireInvaliTime();
+            _TurretList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret4].name].ItemType_Variable1].Sound_Attack;
 
 
         }
@@ -491,11 +491,11 @@ public class Tank_Player : Tank
     public void Turret5Set()
     {
         FrontZero = null;
-        Turret[] _BulletList = Tank_Turret5.GetComponentsInChildren<Turret>();
+        Turret[] _TurretList = Tank_Turret5.GetComponentsInChildren<Turret>();
         if (Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5 == -1)
             return;
 
-        for (int i = 0; i < _BulletList.Length; i++)
+        for (int i = 0; i < _TurretList.Length; i++)
         {
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].Damageupgrade < 10)
@@ -515,12 +515,12 @@ public class Tank_Player : Tank
                 FrontZero = "3";
             }
 
-            _BulletList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Damage;
+            _TurretList[i].powerDamage = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Damage;
 
-            _BulletList[i].powerDamage = _BulletList[i].powerDamage +
-                _BulletList[i].powerDamage * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].powerDamage = _TurretList[i].powerDamage +
+                _TurretList[i].powerDamage * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_D" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].Damageupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Attack_Min;
+            _TurretList[i].Range_Min = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Attack_Min;
 
 
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].Rangeupgrade < 10)
@@ -540,10 +540,10 @@ public class Tank_Player : Tank
                 FrontZero = "4";
             }
 
-            _BulletList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Attack_Max;
+            _TurretList[i].Range_Max = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Attack_Max;
 
-            _BulletList[i].Range_Max = _BulletList[i].Range_Max +
-                _BulletList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].Range_Max = _TurretList[i].Range_Max +
+                _TurretList[i].Range_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_R" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].Rangeupgrade.ToString()].ItemType_Variable1) * 0.01f);
             if (Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].RateOfFireupgrade < 10)
             {
                 FrontZero = "5000";
@@ -561,17 +561,17 @@ public class Tank_Player : Tank
                 FrontZero = "5";
             }
 
-            _BulletList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].FireRate;
+            _TurretList[i].firePerSec = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].FireRate;
 
-            _BulletList[i].firePerSec = _BulletList[i].firePerSec -
-                _BulletList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
+            _TurretList[i].firePerSec = _TurretList[i].firePerSec -
+                _TurretList[i].firePerSec * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Tr_F" + FrontZero + Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].RateOfFireupgrade.ToString()].ItemType_Variable1) * 0.01f);
 
-            _BulletList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Explosion_Range;
-            _BulletList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].ContinueTime;
-            _BulletList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].StatusID;
-            _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Sound_Attack;
-            _BulletList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].ExplotionRange = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Explosion_Range;
+            _TurretList[i].ContinueTime = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].ContinueTime;
+            _TurretList[i].BulletStateIndex = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].StatusID;
+            _TurretList[i].SetFireInvaliTime();
+            _TurretList[i].SoundName1 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Sound_Attack;
+            _TurretList[i].SoundName2 = Manager_CSV.Instance.CSVParser_Turret_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[Manager_PlayerPrefs.Instance.Equititem[Manager_PlayerPrefs.Instance.NowTankInfo().EquitTurret5].name].ItemType_Variable1].Sound_Attack;
 
 
         }
@@ -602,16 +602,16 @@ public class Tank_Player : Tank
         Manager_PlayerPrefs.Equip item = Manager_PlayerPrefs.Instance.Equititem[EquitMachineGun];
         CSVParser_MGun_TB.MGun_TB mgun = Manager_CSV.Instance.CSVParser_MGun_TB._DataMap[Manager_CSV.Instance.CSVParser_Item_TB._DataMap[item.name].ItemType_Variable1];
 
-        Turret[] _BulletList = Tank_Gun.GetComponentsInChildren<Turret>();
-        for (int i = 0; i < _BulletList.Length; i++)
+        Turret[] _TurretList = Tank_Gun.GetComponentsInChildren<Turret>();
+        for (int i = 0; i < _TurretList.Length; i++)
         {
-            _BulletList[i].powerDamage = mgun.Damage + mgun.Damage * Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_D6" + item.Damageupgrade.ToString("0000")].ItemType_Variable1) * 0.01f;
-            _BulletList[i].Range_Min = mgun.Attack_Min;
-            _BulletList[i].Range_Max = mgun.Attack_Max + mgun.Attack_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_R7" + item.Rangeupgrade.ToString("0000")].ItemType_Variable1) * 0.01f);
-            _BulletList[i].firePerSec = mgun.FireRate - mgun.FireRate * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_F8" + item.RateOfFireupgrade.ToString("0000")].ItemType_Variable1) * 0.01f);
-            _BulletList[i].SetFireInvaliTime();
-            _BulletList[i].SoundName1 = mgun.Sound_Attack;
-            _BulletList[i].SoundName2 = mgun.Sound_Attack;
+            _TurretList[i].powerDamage = mgun.Damage + mgun.Damage * Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_D6" + item.Damageupgrade.ToString("0000")].ItemType_Variable1) * 0.01f;
+            _TurretList[i].Range_Min = mgun.Attack_Min;
+            _TurretList[i].Range_Max = mgun.Attack_Max + mgun.Attack_Max * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_R7" + item.Rangeupgrade.ToString("0000")].ItemType_Variable1) * 0.01f);
+            _TurretList[i].firePerSec = mgun.FireRate - mgun.FireRate * (Convert.ToInt32(Manager_CSV.Instance.CSVParser_Item_TB._DataMap["Item_Up_Mg_F8" + item.RateOfFireupgrade.ToString("0000")].ItemType_Variable1) * 0.01f);
+            _TurretList[i].SetFireInvaliTime();
+            _TurretList[i].SoundName1 = mgun.Sound_Attack;
+            _TurretList[i].SoundName2 = mgun.Sound_Attack;
         }
     }
 }
